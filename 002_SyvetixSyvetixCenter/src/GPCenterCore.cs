@@ -143,7 +143,6 @@ namespace Syvetix.SyvetixCenter
                         string cid = reader.GetString(0);
                         using (SqlConnection con = GreatPlains.GetSqlConnection(servername, cid, "sa", sapassword))
                         {
-                            con.Open();
                             SqlCommand addcomm = new SqlCommand(string.Empty, con);
                             foreach (string executenow in updatestuff)
                             {
@@ -765,7 +764,6 @@ namespace Syvetix.SyvetixCenter
             using (SqlConnection con = GreatPlains.GetSqlConnection(servername, database, username, password))
             {
                 SqlCommand comm = new SqlCommand(sql, con);
-                comm.Connection.Open();
                 if (comm.ExecuteScalar() == DBNull.Value)
                 {
                     retval = DateTime.MinValue;

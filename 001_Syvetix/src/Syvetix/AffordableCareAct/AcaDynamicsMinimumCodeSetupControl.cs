@@ -180,7 +180,7 @@ namespace Syvetix.AffordableCareAct {
 				using( SqlCommand cmd = new SqlCommand( "SELECT * FROM GS_AcaEligibilitySettings WHERE Name like @MinTypePrefix + '%'", conn ) ) {
 					cmd.Parameters.Add( "@MinTypePrefix", SqlDbType.VarChar, 50 ).Value = MinTypePrefix;
 
-					using( GSSqlDataReader reader = cmd.ExecuteReader() as GSSqlDataReader ) {
+					using( GSSqlDataReader reader = (GSSqlDataReader)cmd.ExecuteReader() ) {
 						while( reader.Read() ) {
 							var type = reader.GetString( "Name" );
 							// This strips the prefix so the remainder matches a dictionary key.
@@ -391,7 +391,7 @@ namespace Syvetix.AffordableCareAct {
 					var sql = string.Format( "SELECT {2}, {3}, {4}, {5}, {6} FROM {0} {1} ORDER BY {2}", CodeTable, CodeWhereClause, CodeField, CodeDescriptionField, StartDateField, EndDateField, FrequencyField );
 
 					using( SqlCommand cmd = new SqlCommand( sql, conn ) ) {
-						using( GSSqlDataReader reader = cmd.ExecuteReader() as GSSqlDataReader ) {
+						using( GSSqlDataReader reader = (GSSqlDataReader)cmd.ExecuteReader() ) {
 
 							while( reader.Read() ) {
 								var code = reader.GetString( CodeField );

@@ -1,4 +1,4 @@
-namespace Acme.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
+namespace Syvetix.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
 {
     partial class MonthlyBox14and16ValueControl
     {
@@ -66,7 +66,7 @@ namespace Acme.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
             // 
             // pbMonth3Icon
             // 
-            this.pbMonth3Icon.Image = global::Acme.AffordableCareAct.Properties.Resources.OneA;
+            this.pbMonth3Icon.Image = global::Syvetix.AffordableCareAct.Properties.Resources.OneA;
             this.pbMonth3Icon.InitialImage = ((System.Drawing.Image)(resources.GetObject("pbMonth3Icon.InitialImage")));
             this.pbMonth3Icon.Location = new System.Drawing.Point(106, 0);
             this.pbMonth3Icon.Name = "pbMonth3Icon";
@@ -77,7 +77,7 @@ namespace Acme.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
             // 
             // pbMonth2Icon
             // 
-            this.pbMonth2Icon.Image = global::Acme.AffordableCareAct.Properties.Resources.OneA;
+            this.pbMonth2Icon.Image = global::Syvetix.AffordableCareAct.Properties.Resources.OneA;
             this.pbMonth2Icon.InitialImage = ((System.Drawing.Image)(resources.GetObject("pbMonth2Icon.InitialImage")));
             this.pbMonth2Icon.Location = new System.Drawing.Point(53, 0);
             this.pbMonth2Icon.Name = "pbMonth2Icon";
@@ -88,7 +88,7 @@ namespace Acme.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
             // 
             // pbMonth1Icon
             // 
-            this.pbMonth1Icon.Image = global::Acme.AffordableCareAct.Properties.Resources.OneA;
+            this.pbMonth1Icon.Image = global::Syvetix.AffordableCareAct.Properties.Resources.OneA;
             this.pbMonth1Icon.InitialImage = ((System.Drawing.Image)(resources.GetObject("pbMonth1Icon.InitialImage")));
             this.pbMonth1Icon.Location = new System.Drawing.Point(0, 0);
             this.pbMonth1Icon.Name = "pbMonth1Icon";

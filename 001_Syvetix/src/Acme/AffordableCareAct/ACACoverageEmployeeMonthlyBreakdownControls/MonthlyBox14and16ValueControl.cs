@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Acme.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
+namespace Syvetix.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
 {
     public partial class MonthlyBox14and16ValueControl : UserControl
     {
@@ -34,58 +34,58 @@ namespace Acme.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
             switch (value)
             {
                 case "1A":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.OneA;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.OneA;
                         break;
                 case "1B":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.OneB;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.OneB;
                     break;
                 case "1C":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.OneC;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.OneC;
                     break;
                 case "1D":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.OneD;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.OneD;
                     break;
                 case "1E":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.OneE;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.OneE;
                     break;
                 case "1F":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.OneF;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.OneF;
                     break;
                 case "1G":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.OneG;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.OneG;
                     break;
                 case "1H":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.OneH;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.OneH;
                     break;
                 case "1I":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.OneI;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.OneI;
                     break;
                 case "2A":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.TwoA;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.TwoA;
                     break;
                 case "2B":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.TwoB;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.TwoB;
                     break;
                 case "2C":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.TwoC;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.TwoC;
                     break;
                 case "2D":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.TwoD;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.TwoD;
                     break;
                 case "2E":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.TwoE;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.TwoE;
                     break;
                 case "2F":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.TwoF;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.TwoF;
                     break;
                 case "2G":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.TwoG;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.TwoG;
                     break;
                 case "2H":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.TwoH;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.TwoH;
                     break;
                 case "2I":
-                    pb.Image = global::Acme.AffordableCareAct.Properties.Resources.TwoI;
+                    pb.Image = global::Syvetix.AffordableCareAct.Properties.Resources.TwoI;
                     break;
 
                 default:

@@ -1,4 +1,4 @@
-namespace Acme.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
+namespace Syvetix.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
 {
     partial class MonthlyCompanyReportingCoverageControl
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace Acme.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
+namespace Syvetix.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
 {
     public partial class MonthlyCompanyReportingCoverageControl : UserControl
     {

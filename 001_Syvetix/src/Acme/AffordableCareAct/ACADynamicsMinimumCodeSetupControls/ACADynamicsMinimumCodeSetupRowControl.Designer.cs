@@ -1,4 +1,4 @@
-namespace Acme.AffordableCareAct.ACADynamicsMinimumCodeSetupControls
+namespace Syvetix.AffordableCareAct.ACADynamicsMinimumCodeSetupControls
 {
     partial class ACADynamicsMinimumCodeSetupRowControl
     {
@@ -40,7 +40,7 @@ namespace Acme.AffordableCareAct.ACADynamicsMinimumCodeSetupControls
             // 
             // pbDeleteX
             // 
-            this.pbDeleteX.Image = global::Acme.AffordableCareAct.Properties.Resources.DeleteX;
+            this.pbDeleteX.Image = global::Syvetix.AffordableCareAct.Properties.Resources.DeleteX;
             this.pbDeleteX.Location = new System.Drawing.Point(-6, 0);
             this.pbDeleteX.Name = "pbDeleteX";
             this.pbDeleteX.Size = new System.Drawing.Size(31, 29);

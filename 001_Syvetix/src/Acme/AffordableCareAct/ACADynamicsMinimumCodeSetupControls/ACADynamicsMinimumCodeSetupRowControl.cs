@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Acme.GSUtils;
+using Syvetix.GSUtils;
 
-namespace Acme.AffordableCareAct.ACADynamicsMinimumCodeSetupControls
+namespace Syvetix.AffordableCareAct.ACADynamicsMinimumCodeSetupControls
 {
     public partial class ACADynamicsMinimumCodeSetupRowControl : UserControl
     {

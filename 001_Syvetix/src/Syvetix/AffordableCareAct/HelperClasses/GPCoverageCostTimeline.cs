@@ -6,6 +6,7 @@ using Syvetix.SqlUtils2;
 using System.Data;
 using Syvetix.TimeTools.Controls;
 using System.Diagnostics;
+using Syvetix.GSUtils;
 
 using Syvetix.AffordableCareAct.Properties;
 
