@@ -581,11 +581,10 @@ namespace Syvetix.AffordableCareAct
         {
             //Find the sorted position of the row
             var insertPosition = 0;
-            // The new row goes at the position of the first active coverage with the same code in
-            // the sorted list.
+            // The new row goes at the position of the added coverage in the sorted list.
             foreach (var covInfoEx in CovManager.ActiveCoverageInformationSortedABCByCode)
             {
-                if (covInfoEx.CoverageInfo.Code == covInfo.Code)
+                if (ReferenceEquals(covInfoEx.CoverageInfo, covInfo))
                 {
                     break;
                 }

@@ -65,7 +65,7 @@ namespace Syvetix.AffordableCareAct
 
         /// <summary>
         /// Points the employee-only link at the employee-only entry of the set with the linked code,
-        /// so that the link is the very object the set holds.
+        /// so that the link is the very object the set holds; with no such entry there is no link.
         /// </summary>
         public void MapThisCoverageToAssociatedCoverages(IEnumerable<CoverageInformation> coverages)
         {
@@ -78,11 +78,7 @@ namespace Syvetix.AffordableCareAct
             {
                 return;
             }
-            var employeeOnly = coverages.FirstOrDefault(c => c.Code == EmployeeOnlyGroupCoverage.Code && c.Category == CoverageCategory.SelfOnly);
-            if (employeeOnly != null)
-            {
-                EmployeeOnlyGroupCoverage = employeeOnly;
-            }
+            EmployeeOnlyGroupCoverage = coverages.FirstOrDefault(c => c.Code == EmployeeOnlyGroupCoverage.Code && c.Category == CoverageCategory.SelfOnly);
         }
 
         public static int SortCompare(CoverageInformation c1, CoverageInformation c2)
