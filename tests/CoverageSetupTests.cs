@@ -58,26 +58,31 @@ namespace Syvetix.Tests
             {
                 var codes = Ui.Field<ComboBox>(control, "cbCodes");
                 var add = Ui.Field<Button>(control, "btnAddCode");
-                Assert.Equal(new[] { "MED-HDHP", "MED-PPO" }, codes.Items.Cast<object>().Select(c => c.ToString()));
+                Assert.Equal(new[] { "MED-EPO", "MED-HDHP", "MED-PPO" }, codes.Items.Cast<object>().Select(c => c.ToString()));
                 add.PerformClick();
                 add.PerformClick();
-                Assert.Equal(new[] { "MED-HDHP " + self, "MED-PPO " + self }, Rows(control).Select(Describe));
+                add.PerformClick();
+                Assert.Equal(new[] { "MED-EPO " + self, "MED-HDHP " + self, "MED-PPO " + self }, Rows(control).Select(Describe));
                 Assert.Empty(codes.Items);
 
-                Choose(Ui.Field<ComboBox>(Rows(control)[1], "cbCoverageCategory"), "Employee + Spouse");
-                Assert.Equal(new[] { "MED-HDHP " + self, "MED-PPO " + spouse + ">MED-HDHP" }, Rows(control).Select(Describe));
+                // A new tier is linked to the first employee-only plan, and its code is offered again.
+                Choose(Ui.Field<ComboBox>(Rows(control)[2], "cbCoverageCategory"), "Employee + Spouse");
+                Assert.Equal(new[] { "MED-EPO " + self, "MED-HDHP " + self, "MED-PPO " + spouse + ">MED-EPO" }, Rows(control).Select(Describe));
                 Assert.Equal(new[] { "MED-PPO" }, codes.Items.Cast<object>().Select(c => c.ToString()));
+                Choose(Ui.Field<ComboBox>(Rows(control)[2], "cbEmployeeOnlyCode"), "MED-HDHP");
+                Assert.Contains("MED-PPO=MinCov" + spouse + "~MED-HDHP~NotSelfIns", Settings());
 
                 add.PerformClick();
-                Assert.Equal(new[] { "MED-HDHP " + self, "MED-PPO " + spouse + ">MED-HDHP", "MED-PPO " + children + ">MED-HDHP" }.OrderBy(r => r), Rows(control).Select(Describe).OrderBy(r => r));
+                Assert.Equal(new[] { "MED-EPO " + self, "MED-HDHP " + self, "MED-PPO " + spouse + ">MED-HDHP", "MED-PPO " + children + ">MED-HDHP" }.OrderBy(r => r), Rows(control).Select(Describe).OrderBy(r => r));
 
                 var hdhp = Rows(control).Single(r => r.CovInfo.CoverageInfo.Code == "MED-HDHP");
                 Choose(Ui.Field<ComboBox>(hdhp, "cbAcaType"), "MEC and Minimum Value");
                 hdhp.cbSelfInsured.Checked = true;
                 Application.DoEvents();
-                Assert.All(Rows(control), r => Assert.True(r.cbSelfInsured.Checked));
+                Assert.Equal(new[] { false, true, true, true }, Rows(control).OrderBy(Describe).Select(r => r.cbSelfInsured.Checked));
                 Assert.Equal(new[]
                 {
+                    "MED-EPO=MinCov" + self + "~IsEEOnly~NotSelfIns",
                     "MED-HDHP=MinVal" + self + "~IsEEOnly~SelfIns",
                     "MED-PPO=MinCov" + children + "~MED-HDHP~SelfIns",
                     "MED-PPO=MinCov" + spouse + "~MED-HDHP~SelfIns",
@@ -85,16 +90,16 @@ namespace Syvetix.Tests
 
                 var childrenRow = Rows(control).Single(r => r.CovInfo.CoverageInfo.Category == CoverageCategory.SelfAndChildren);
                 typeof(ACADynamicsMinimumCodeSetupRowControl).GetMethod("pbDeleteX_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(childrenRow, new object[] { null, EventArgs.Empty });
-                Assert.Equal(2, Rows(control).Count);
-                Assert.Equal(2, Settings().Length);
+                Assert.Equal(3, Rows(control).Count);
+                Assert.Equal(3, Settings().Length);
             }
 
             var again = NewCodeControl();
             using (Ui.Host(again))
             {
-                Assert.Equal(new[] { "MED-HDHP " + self, "MED-PPO " + spouse + ">MED-HDHP" }, Rows(again).Select(Describe));
-                Assert.True(Rows(again)[0].CovInfo.CoverageInfo.ProvidesMinimumValue);
-                Assert.All(Rows(again), r => Assert.True(r.cbSelfInsured.Checked));
+                Assert.Equal(new[] { "MED-EPO " + self, "MED-HDHP " + self, "MED-PPO " + spouse + ">MED-HDHP" }, Rows(again).Select(Describe));
+                Assert.True(Rows(again)[1].CovInfo.CoverageInfo.ProvidesMinimumValue);
+                Assert.Equal(new[] { false, true, true }, Rows(again).Select(r => r.cbSelfInsured.Checked));
             }
         }
 
@@ -111,6 +116,20 @@ namespace Syvetix.Tests
                 Assert.False(control.FenagledEmployeeOnlyMapping);
                 Assert.Contains("MED-PPO=MinCov" + family + "~MED-HDHP~NotSelfIns", Settings());
             }
+        }
+
+        [Fact]
+        public void PayrollModeListsDeductionCodes()
+        {
+            var control = new AcaDynamicsMinimumCodeSetupControl2();
+            control.SetConnectionInfo(Db.ConnectionString("TWO"));
+            control.SetUsePayrollCodes(true);
+            control.InitializeCoverages(true);
+            var codes = Ui.Field<ComboBox>(control, "cbCodes").Items.Cast<CoverageInformation>().ToList();
+            Assert.Equal(new[] { "MEDER", "VISION" }, codes.Select(c => c.Code));
+            Assert.Equal(420m, codes[0].DefaultEmployerCost);
+            Assert.Equal(0m, codes[1].DefaultEmployerCost);
+            Assert.Equal(AcaFrequency.Semimonthly, codes[0].DefaultFrequency);
         }
 
         private static CoverageInformation Plan(string code)

@@ -34,14 +34,14 @@ namespace Syvetix.Tests
             var control = NewMinimumControl();
             using (Ui.Host(control))
             {
-                Assert.Equal(new[] { "Medical High Deductible", "Medical PPO" }, Box(control, "clbEmployeeOnly").Items.Cast<object>().Select(i => i.ToString()));
-                Box(control, "clbEmployeeOnly").SetItemChecked(1, true);
-                Box(control, "clbEmployeeFamily").SetItemChecked(0, true);
+                Assert.Equal(new[] { "Medical EPO", "Medical High Deductible", "Medical PPO" }, Box(control, "clbEmployeeOnly").Items.Cast<object>().Select(i => i.ToString()));
+                Box(control, "clbEmployeeOnly").SetItemChecked(2, true);
+                Box(control, "clbEmployeeFamily").SetItemChecked(1, true);
                 control.SaveSelectedOptions();
                 Assert.Equal(new[] { "MED-HDHP " + CoverageCategory.SelfAndFamily, "MED-PPO " + CoverageCategory.SelfOnly }, control.CoverageInfos.Select(c => c.Code + " " + c.Category));
 
                 control.updateAllTheTime = true;
-                Box(control, "clbEmployeeSpouse").SetItemChecked(1, true);
+                Box(control, "clbEmployeeSpouse").SetItemChecked(2, true);
                 Application.DoEvents();
             }
             using (var con = Db.Open("TWO"))

@@ -27,6 +27,7 @@ INSERT INTO SY00600 VALUES ('FARGO', 'Fargo Office', 'ND'), ('SEATTLE', 'Seattle
 INSERT INTO UPR40100 VALUES ('FED', '123456789'), ('ND', 'ST-1');
 INSERT INTO UPR00100 VALUES ('E1001', 'Abbott', 'Ann', 'FULL', '', 'FARGO', '2015-03-02', 0), ('E1002', 'Baker', 'Bob', 'FULL', 'TEAM', 'FARGO', '2018-06-11', 0), ('E1003', 'Chen', 'Carla', 'PART', '', 'SEATTLE', '2021-01-04', 0), ('E1004', 'Diaz', 'Dan', 'FULL', 'TEAM', 'SEATTLE', '2024-09-16', 0), ('E1005', 'Evans', 'Eve', 'PART', '', '', '2025-02-03', 0), ('E1006', 'Ford', 'Finn', 'FULL', '', 'FARGO', '2012-05-01', 1);
 INSERT INTO BE020230 VALUES ('MED-PPO', 'Medical PPO', '2020-01-01', '1900-01-01', 4, 150.00, 450.00, 60, 1, 0),
+ ('MED-EPO', 'Medical EPO', '2022-01-01', '1900-01-01', 3, 55.00, 240.00, 0, 1, 0),
  ('MED-HDHP', 'Medical High Deductible', '2020-01-01', '1900-01-01', 2, 40.00, 180.00, 90, 1, 0),
  ('DENTAL', 'Dental Plan', '2020-01-01', '1900-01-01', 4, 12.50, NULL, 0, 2, 0),
  ('MED-OLD', 'Retired Medical Plan', '2010-01-01', '2019-12-31', 4, 99.00, 300.00, 30, 1, 1);
@@ -52,6 +53,7 @@ INSERT INTO SY00600 VALUES ('FARGO', 'Fargo Office', 'IL'), ('SEATTLE', 'Seattle
 INSERT INTO UPR40100 VALUES ('FED', '987654321'), ('IL', 'ST-2');
 INSERT INTO UPR00100 VALUES ('E1001', 'Abbott', 'Ann', 'FULL', '', 'FARGO', '2015-03-02', 0), ('E1002', 'Baker', 'Bob', 'FULL', 'TEAM', 'FARGO', '2018-06-11', 0), ('E1003', 'Chen', 'Carla', 'PART', '', 'SEATTLE', '2021-01-04', 0), ('E1004', 'Diaz', 'Dan', 'FULL', 'TEAM', 'SEATTLE', '2024-09-16', 0), ('E1005', 'Evans', 'Eve', 'PART', '', '', '2025-02-03', 0), ('E1006', 'Ford', 'Finn', 'FULL', '', 'FARGO', '2012-05-01', 1);
 INSERT INTO BE020230 VALUES ('MED-PPO', 'Medical PPO', '2020-01-01', '1900-01-01', 4, 150.00, 450.00, 60, 1, 0),
+ ('MED-EPO', 'Medical EPO', '2022-01-01', '1900-01-01', 3, 55.00, 240.00, 0, 1, 0),
  ('MED-HDHP', 'Medical High Deductible', '2020-01-01', '1900-01-01', 2, 40.00, 180.00, 90, 1, 0),
  ('DENTAL', 'Dental Plan', '2020-01-01', '1900-01-01', 4, 12.50, NULL, 0, 2, 0),
  ('MED-OLD', 'Retired Medical Plan', '2010-01-01', '2019-12-31', 4, 99.00, 300.00, 30, 1, 1);
@@ -77,6 +79,7 @@ INSERT INTO SY00600 VALUES ('FARGO', 'Fargo Office', 'WA'), ('SEATTLE', 'Seattle
 INSERT INTO UPR40100 VALUES ('WA', 'ST-3');
 INSERT INTO UPR00100 VALUES ('E1001', 'Abbott', 'Ann', 'FULL', '', 'FARGO', '2015-03-02', 0), ('E1002', 'Baker', 'Bob', 'FULL', 'TEAM', 'FARGO', '2018-06-11', 0), ('E1003', 'Chen', 'Carla', 'PART', '', 'SEATTLE', '2021-01-04', 0), ('E1004', 'Diaz', 'Dan', 'FULL', 'TEAM', 'SEATTLE', '2024-09-16', 0), ('E1005', 'Evans', 'Eve', 'PART', '', '', '2025-02-03', 0), ('E1006', 'Ford', 'Finn', 'FULL', '', 'FARGO', '2012-05-01', 1);
 INSERT INTO BE020230 VALUES ('MED-PPO', 'Medical PPO', '2020-01-01', '1900-01-01', 4, 150.00, 450.00, 60, 1, 0),
+ ('MED-EPO', 'Medical EPO', '2022-01-01', '1900-01-01', 3, 55.00, 240.00, 0, 1, 0),
  ('MED-HDHP', 'Medical High Deductible', '2020-01-01', '1900-01-01', 2, 40.00, 180.00, 90, 1, 0),
  ('DENTAL', 'Dental Plan', '2020-01-01', '1900-01-01', 4, 12.50, NULL, 0, 2, 0),
  ('MED-OLD', 'Retired Medical Plan', '2010-01-01', '2019-12-31', 4, 99.00, 300.00, 30, 1, 1);
@@ -102,6 +105,7 @@ INSERT INTO SY00600 VALUES ('FARGO', 'Fargo Office', 'GA'), ('SEATTLE', 'Seattle
 INSERT INTO UPR40100 VALUES ('FED', '551234567'), ('GA', 'ST-9');
 INSERT INTO UPR00100 VALUES ('E1001', 'Abbott', 'Ann', 'FULL', '', 'FARGO', '2015-03-02', 0), ('E1002', 'Baker', 'Bob', 'FULL', 'TEAM', 'FARGO', '2018-06-11', 0), ('E1003', 'Chen', 'Carla', 'PART', '', 'SEATTLE', '2021-01-04', 0), ('E1004', 'Diaz', 'Dan', 'FULL', 'TEAM', 'SEATTLE', '2024-09-16', 0), ('E1005', 'Evans', 'Eve', 'PART', '', '', '2025-02-03', 0), ('E1006', 'Ford', 'Finn', 'FULL', '', 'FARGO', '2012-05-01', 1);
 INSERT INTO BE020230 VALUES ('MED-PPO', 'Medical PPO', '2020-01-01', '1900-01-01', 4, 150.00, 450.00, 60, 1, 0),
+ ('MED-EPO', 'Medical EPO', '2022-01-01', '1900-01-01', 3, 55.00, 240.00, 0, 1, 0),
  ('MED-HDHP', 'Medical High Deductible', '2020-01-01', '1900-01-01', 2, 40.00, 180.00, 90, 1, 0),
  ('DENTAL', 'Dental Plan', '2020-01-01', '1900-01-01', 4, 12.50, NULL, 0, 2, 0),
  ('MED-OLD', 'Retired Medical Plan', '2010-01-01', '2019-12-31', 4, 99.00, 300.00, 30, 1, 1);
