@@ -89,7 +89,7 @@ namespace Syvetix.Tests
                 }, Settings());
 
                 var childrenRow = Rows(control).Single(r => r.CovInfo.CoverageInfo.Category == CoverageCategory.SelfAndChildren);
-                typeof(ACADynamicsMinimumCodeSetupRowControl).GetMethod("pbDeleteX_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(childrenRow, new object[] { null, EventArgs.Empty });
+                Ui.Invoke(childrenRow, "pbDeleteX_Click", null, EventArgs.Empty);
                 Assert.Equal(3, Rows(control).Count);
                 Assert.Equal(3, Settings().Length);
             }

@@ -19,35 +19,39 @@ namespace Syvetix.Tests
         {
             Db.Exec("TWO", "DELETE FROM GS_AcaMeasurementGroupValues");
             Db.Exec("TWO", "DELETE FROM GS_AcaMeasurementGroups");
-            var control = new AcaDynamicsMeasurementGroupBriefControl(Db.Server, "TWO", Db.User, Db.Password);
-            Assert.Equal("0 employees of 5 are currently covered by a measurement group", Count(control));
+            var control = new AcaDynamicsMeasurementGroupBriefControl(Db.Server, "TWO", Db.User, Db.Password, AcaDynamicsApp.TFC);
+            using (Ui.Host(control))
+            {
+                Assert.Equal("0 employees of 5 are currently covered by a measurement group", Count(control));
+                Ui.OnOpen(() => Ui.Invoke(control, "bCreateMeasurementGroup_LinkClicked", null, null), form =>
+                {
+                    var create = (AcaMeasurementGroupCreateEdit)form;
+                    Assert.False(create.AllPossibleGroupsHaveBeenSet);
+                    Assert.Equal(new[] { "FULL", "PART" }, create.clbClasses.Items.Cast<string>());
+                    Assert.Equal(new[] { "None", "TEAM" }, create.clbUnions.Items.Cast<string>());
+                    Assert.Equal(new[] { "ND", "WA" }, create.clbStates.Items.Cast<string>());
+                    create.tbName.Text = "Full-time North Dakota";
+                    create.clbClasses.SetItemChecked(0, true);
+                    create.clbUnions.SetItemChecked(0, true);
+                    create.clbUnions.SetItemChecked(1, true);
+                    create.clbStates.SetItemChecked(0, true);
+                    create.bOK.PerformClick();
+                });
+                Assert.Equal("2 employees of 5 are currently covered by a measurement group", Count(control));
+                Assert.Equal("Full-time North Dakota", Assert.Single(control.MeasurementGroups).GroupName);
 
-            var create = new AcaMeasurementGroupCreateEdit(Db.Server, "TWO", Db.User, Db.Password, AcaApp: AcaDynamicsApp.TFC);
-            Assert.False(create.AllPossibleGroupsHaveBeenSet);
-            Assert.Equal(new[] { "FULL", "PART" }, create.clbClasses.Items.Cast<string>());
-            Assert.Equal(new[] { "None", "TEAM" }, create.clbUnions.Items.Cast<string>());
-            Assert.Equal(new[] { "ND", "WA" }, create.clbStates.Items.Cast<string>());
-            create.Show();
-            create.tbName.Text = "Full-time North Dakota";
-            create.clbClasses.SetItemChecked(0, true);
-            create.clbUnions.SetItemChecked(0, true);
-            create.clbUnions.SetItemChecked(1, true);
-            create.clbStates.SetItemChecked(0, true);
-            create.bOK.PerformClick();
-
-            control = new AcaDynamicsMeasurementGroupBriefControl(Db.Server, "TWO", Db.User, Db.Password);
-            Assert.Equal("2 employees of 5 are currently covered by a measurement group", Count(control));
-            var group = Assert.Single(control.MeasurementGroups);
-
-            var edit = new AcaMeasurementGroupCreateEdit(group, Db.Server, "TWO", Db.User, Db.Password, AcaApp: AcaDynamicsApp.DPI);
-            edit.Show();
-            Assert.Equal(new[] { "FULL" }, edit.clbClasses.CheckedItems.Cast<string>());
-            edit.clbClasses.SetItemChecked(1, true);
-            edit.clbStates.SetItemChecked(1, true);
-            edit.bOK.PerformClick();
-            control = new AcaDynamicsMeasurementGroupBriefControl(Db.Server, "TWO", Db.User, Db.Password);
-            Assert.Equal("5 employees of 5 are currently covered by a measurement group", Count(control));
-            Assert.True(new AcaMeasurementGroupCreateEdit(Db.Server, "TWO", Db.User, Db.Password).AllPossibleGroupsHaveBeenSet);
+                Ui.OnOpen(() => Ui.Invoke(control, "dgvMeasurementGroups_CellContentClick_1", null, new DataGridViewCellEventArgs(1, 0)), form =>
+                {
+                    var edit = (AcaMeasurementGroupCreateEdit)form;
+                    Assert.Equal(new[] { "FULL" }, edit.clbClasses.CheckedItems.Cast<string>());
+                    edit.clbClasses.SetItemChecked(1, true);
+                    edit.clbStates.SetItemChecked(1, true);
+                    edit.bOK.PerformClick();
+                });
+                Assert.Equal("5 employees of 5 are currently covered by a measurement group", Count(control));
+                Assert.Equal(new[] { "Cannot Create New Measurement Group: All possible measurement definition groups have been defined. Please edit/delete other groups if you would like to make a new measurement group" },
+                    Ui.Messages(() => Ui.Invoke(control, "bCreateMeasurementGroup_LinkClicked", null, null)));
+            }
         }
 
         [Fact]
@@ -104,11 +108,10 @@ namespace Syvetix.Tests
                 Assert.True(Company(control, "THREE").Enabled);
 
                 var selectAll = Ui.Field<LinkLabel>(control, "llSelectAll");
-                var clicked = typeof(AggregateGroupEditControl).GetMethod("llSelectAll_LinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-                Assert.Single(Ui.Messages(() => clicked.Invoke(control, new object[] { selectAll, null })));
+                Assert.Single(Ui.Messages(() => Ui.Invoke(control, "llSelectAll_LinkClicked", selectAll, null)));
                 Assert.True(Company(control, "THREE").Checked);
                 Assert.False(Company(control, "FOUR").Checked);
-                clicked.Invoke(control, new object[] { selectAll, null });
+                Ui.Invoke(control, "llSelectAll_LinkClicked", selectAll, null);
                 Assert.False(Company(control, "TWO").Checked);
 
                 Ui.Field<TextBox>(control, "tbAggregateGroupName").Text = "Second Group";

@@ -82,19 +82,17 @@ namespace Syvetix.Tests
         }
 
         /// <summary>
-        /// Runs the action and closes each message box it shows, returning the title and text of
-        /// the message boxes in order.
+        /// Runs the action and hands each form that it opens, a modal one too, to the handler once.
         /// </summary>
-        public static string[] Messages(Action action)
+        public static void OnOpen(Action action, Action<Form> handle)
         {
-            var seen = new System.Collections.Generic.List<string>();
+            var seen = new System.Collections.Generic.HashSet<Form>(Application.OpenForms.Cast<Form>());
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && seen.Add(f)).ToList())
                 {
-                    seen.Add(box.Text + ": " + Field<string>(box, "msgbox_text"));
-                    box.Close();
+                    handle(form);
                 }
             };
             timer.Start();
@@ -106,7 +104,26 @@ namespace Syvetix.Tests
             {
                 timer.Stop();
             }
-            return seen.ToArray();
+        }
+
+        /// <summary>
+        /// Runs the action and closes each message box it shows, returning the title and text of
+        /// the message boxes in order.
+        /// </summary>
+        public static string[] Messages(Action action)
+        {
+            var shown = new System.Collections.Generic.List<string>();
+            OnOpen(action, box =>
+            {
+                shown.Add(box.Text + ": " + Field<string>(box, "msgbox_text"));
+                box.Close();
+            });
+            return shown.ToArray();
+        }
+
+        public static void Invoke(object owner, string handler, params object[] arguments)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, arguments);
         }
     }
 }

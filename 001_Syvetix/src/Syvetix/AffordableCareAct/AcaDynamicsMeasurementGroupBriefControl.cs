@@ -188,10 +188,10 @@ namespace Syvetix.AffordableCareAct
 
         private void dgvMeasurementGroups_CellContentClick_1(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 0) // if the edit button was clicked
+            if (e.ColumnIndex == 1) // if the edit button was clicked
             {
                 // open the create-edit window
-                AcaMeasurementGroupCreateEdit edit = new AcaMeasurementGroupCreateEdit((DynamicsAcaMeasurementGroup)dgvMeasurementGroups.Rows[e.RowIndex].Cells[1].Value, server, catalog, user, password,AcaApp:AcaApp);
+                AcaMeasurementGroupCreateEdit edit = new AcaMeasurementGroupCreateEdit((DynamicsAcaMeasurementGroup)dgvMeasurementGroups.Rows[e.RowIndex].Cells[0].Value, server, catalog, user, password,AcaApp:AcaApp);
                 edit.ShowDialog();
                 PopulateMeasurementGroupGrid();
                 FillCoveredEmployeeCountLabel(false);
