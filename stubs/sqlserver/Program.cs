@@ -111,17 +111,28 @@ public static class Program
         Regex.Split(script, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase).Where(b => b.Trim().Length > 0);
 
     /// <summary>
-    /// The GP sample databases, then in each database the helpers that stand for SQL Server's
+    /// The GP sample databases (what follows the EACH COMPANY marker in every company), then in each database the helpers that stand for SQL Server's
     /// catalog and functions, and the product's schema script.
     /// </summary>
     private static void Load(MySqlConnection connection, string sqlFolder)
     {
         Exec(connection, "CREATE DATABASE IF NOT EXISTS master; CREATE OR REPLACE VIEW master.sysdatabases AS SELECT SCHEMA_NAME AS name FROM information_schema.SCHEMATA");
-        foreach (var batch in Batches(File.ReadAllText(Path.Combine(sqlFolder, "sample-data.sql"))))
+        var sample = File.ReadAllText(Path.Combine(sqlFolder, "sample-data.sql")).Split("-- EACH COMPANY");
+        foreach (var batch in Batches(sample[0]))
         {
             Exec(connection, batch);
         }
         var databases = new List<string>();
+        using (var command = new MySqlCommand("SELECT INTERID FROM DYNAMICS.Companies", connection))
+        using (var reader = command.ExecuteReader())
+        {
+            while (reader.Read()) databases.Add(reader.GetString(0));
+        }
+        foreach (var company in databases)
+        {
+            Exec(connection, $"USE `{company}`; " + sample[1]);
+        }
+        databases.Clear();
         using (var command = new MySqlCommand("SELECT SCHEMA_NAME FROM information_schema.SCHEMATA WHERE SCHEMA_NAME NOT IN ('mysql', 'information_schema', 'performance_schema', 'sys')", connection))
         using (var reader = command.ExecuteReader())
         {
