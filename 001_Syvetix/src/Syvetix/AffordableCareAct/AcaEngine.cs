@@ -80,7 +80,10 @@ namespace Syvetix.AffordableCareAct
         /// <summary>
         /// Twelve results, January first, by the Form 1095-C rules: line 14 from the offers of the
         /// month (1A to 1H), line 16 from enrolment, full-time status and the affordability safe
-        /// harbor (2B, 2C, 2G, 2H or blank).
+        /// harbor (2B, 2C, 2G, 2H or blank). A self offer of YesMinimumStandard is coverage the
+        /// employee took, OfferedButEmployeeNotCovered one the employee declined; the safe harbor
+        /// status YesMinimumStandard is affordable under the poverty line, and the premium rate
+        /// qualification affordable under the rate of pay.
         /// </summary>
         public static List<Aca1095MonthResult> GetAca1095Lines14To16ResultsFromBreakdown(EmployeeCoverageCollection collection)
         {
@@ -120,24 +123,13 @@ namespace Syvetix.AffordableCareAct
                     }
                 }
 
-                if (result.CoverageCode == "1G")
+                if (result.CoverageCode != "1G")
                 {
-                }
-                else if (self == AcaCoverageAvailability.YesMinimumStandard)
-                {
-                    result.SafeHarborCode = "2C";
-                }
-                else if (!fullTime)
-                {
-                    result.SafeHarborCode = "2B";
-                }
-                else if (result.CoverageCode != "1A" && safeHarbor == AcaCoverageAvailability.YesMinimumStandard)
-                {
-                    result.SafeHarborCode = "2G";
-                }
-                else if (safeHarbor == AcaCoverageAvailability.YesMinimumStandardAndPremiumRateAffordabilityQualification)
-                {
-                    result.SafeHarborCode = "2H";
+                    result.SafeHarborCode = self == AcaCoverageAvailability.YesMinimumStandard ? "2C"
+                        : !fullTime ? "2B"
+                        : result.CoverageCode != "1A" && safeHarbor == AcaCoverageAvailability.YesMinimumStandard ? "2G"
+                        : safeHarbor == AcaCoverageAvailability.YesMinimumStandardAndPremiumRateAffordabilityQualification ? "2H"
+                        : "";
                 }
                 results.Add(result);
             }
