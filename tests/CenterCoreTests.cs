@@ -55,6 +55,27 @@ namespace Syvetix.Tests
         }
 
         [Fact]
+        public void SystemDatabaseComesFromTheCompanyOrDefaults()
+        {
+            using (var con = new System.Data.SqlClient.SqlConnection(Db.ConnectionString("TWO")))
+            {
+                Assert.Equal("DYNAMICS", GreatPlains.GetSystemDB("FAKE", con));
+                Db.Exec("FAKE", "UPDATE SY00100 SET DBNAME = 'DYNGP'");
+                try
+                {
+                    Assert.Equal("DYNGP", GreatPlains.GetSystemDB("FAKE", con));
+                }
+                finally
+                {
+                    Db.Exec("FAKE", "UPDATE SY00100 SET DBNAME = 'DYNAMICS'");
+                }
+                // A database without SY00100 refuses the query.
+                Assert.Equal("DYNAMICS", GreatPlains.GetSystemDB("master", con));
+                Assert.False(SqlUtils.IsFAKEGP(con));
+            }
+        }
+
+        [Fact]
         public void CompanyFacts()
         {
             var core = Connect("TWO");

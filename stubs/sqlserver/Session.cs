@@ -210,25 +210,26 @@ public class Session
 
     private void Rpc(byte[] payload)
     {
-        var reader = new TdsReader(payload, SkipHeaders(payload));
-        int nameLength = reader.UShort();
-        string procedure = nameLength == 0xFFFF ? "#" + reader.UShort() : reader.Chars(nameLength);
-        reader.UShort();
-        var parameters = new List<(string name, object value)>();
-        while (!reader.AtEnd)
+        Answer(true, () =>
         {
-            string name = reader.Chars(reader.Byte());
-            reader.Byte();
-            parameters.Add((name, reader.TypedValue()));
-        }
-        if ((procedure != "#10" && !procedure.EndsWith("sp_executesql", StringComparison.OrdinalIgnoreCase)) || parameters.Count == 0)
-        {
-            Answer(true, () => throw new NotSupportedException("Only sp_executesql is served: " + procedure));
-            return;
-        }
-        string sql = (string)parameters[0].value;
-        var values = parameters.Skip(2).Select(p => new MySqlParameter(p.name, p.value ?? DBNull.Value)).ToList();
-        Answer(true, () => Execute(sql, values, true));
+            var reader = new TdsReader(payload, SkipHeaders(payload));
+            int nameLength = reader.UShort();
+            string procedure = nameLength == 0xFFFF ? "#" + reader.UShort() : reader.Chars(nameLength);
+            reader.UShort();
+            var parameters = new List<(string name, object value)>();
+            while (!reader.AtEnd)
+            {
+                string name = reader.Chars(reader.Byte());
+                reader.Byte();
+                parameters.Add((name, reader.TypedValue()));
+            }
+            if ((procedure != "#10" && !procedure.EndsWith("sp_executesql", StringComparison.OrdinalIgnoreCase)) || parameters.Count == 0)
+            {
+                throw new NotSupportedException("Only sp_executesql is served: " + procedure);
+            }
+            var values = parameters.Skip(2).Select(p => new MySqlParameter(p.name, p.value ?? DBNull.Value)).ToList();
+            Execute((string)parameters[0].value, values, true);
+        });
     }
 
     private void TransactionManager(byte[] payload)
@@ -266,8 +267,9 @@ public class Session
         {
             work();
         }
-        catch (Exception e) when (e is MySqlException || e is NotSupportedException || e is InvalidOperationException)
+        catch (Exception e)
         {
+            writer.Reset();
             var mysql = e as MySqlException;
             int number = mysql == null ? 50000 : mysql.ErrorCode switch
             {

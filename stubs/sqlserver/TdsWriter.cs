@@ -11,6 +11,8 @@ public class TdsWriter
     public int PacketSize = 4096;
 
     public void Byte(byte value) => buffer.WriteByte(value);
+    /// <summary>Drops what was written since the last flush.</summary>
+    public void Reset() => buffer.SetLength(0);
     public void Bytes(byte[] value) => buffer.Write(value, 0, value.Length);
     public void UShort(int value) { Byte((byte)value); Byte((byte)(value >> 8)); }
     public void Int(int value) => Bytes(BitConverter.GetBytes(value));
