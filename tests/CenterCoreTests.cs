@@ -156,24 +156,27 @@ namespace Syvetix.Tests
         }
 
         [Fact]
-        public void OdbcSourcesComeFromTheRegistryAndAreLogged()
+        public void OdbcSourcesComeFromTheRegistryAndAreLoggedWithTheCaseWarning()
         {
             const string key = @"Software\ODBC\ODBC.INI";
+            string server = Db.Server.Replace("127.0.0.1", "localhost");
             using (var sources = Registry.CurrentUser.CreateSubKey(key + @"\ODBC Data Sources"))
             using (var dsn = Registry.CurrentUser.CreateSubKey(key + @"\GP Test DSN"))
             {
                 sources.SetValue("GP Test DSN", "SQL Server");
                 sources.SetValue("Text Files", "Microsoft Text Driver");
-                dsn.SetValue("Server", Db.Server);
+                dsn.SetValue("Server", server.ToUpper());
             }
             try
             {
                 var found = new GPCenterCore().GetOdbcSqlSources();
                 var source = Assert.Single(found, s => s.DsnName == "GP Test DSN");
-                Assert.Equal(Db.Server, source.ServerName);
+                Assert.Equal(server.ToUpper(), source.ServerName);
                 Assert.DoesNotContain(found, s => s.DsnName == "Text Files");
-                Connect("TWO");
-                Assert.Contains("DSN:'GP Test DSN' DRV:'SQL Server' SVR:'" + Db.Server + "'", File.ReadAllText(Logger.LogFile));
+                new GPCenterCore().Init(new[] { "GP8", "false", server, "TWO", Db.User, Db.Password });
+                string log = File.ReadAllText(Logger.LogFile);
+                Assert.Contains("DSN:'GP Test DSN' DRV:'SQL Server' SVR:'" + server.ToUpper() + "'", log);
+                Assert.Contains("*** There is a possible case problem between the DSN 'GP Test DSN' SRV '" + server.ToUpper() + "' and the passed in ServerName: " + server + ". ***", log);
             }
             finally
             {
