@@ -43,7 +43,7 @@ public static class Translator
                 end += sql[end] == '\'' ? 2 : 1;
             }
             string literal = sql.Substring(i, Math.Min(end + 1, sql.Length) - i);
-            result.Append(Concatenation(Apply(outside.ToString()), true));
+            result.Append(Concatenation(Apply(outside.ToString())));
             outside.Clear();
             var date = DateLiteral.Match(literal.Trim('\''));
             if (date.Success)
@@ -66,10 +66,10 @@ public static class Translator
     }
 
     // A + that stands right before a literal is a string concatenation.
-    private static string Concatenation(string text, bool literalFollows)
+    private static string Concatenation(string text)
     {
         var match = Regex.Match(text, @"\+\s*$");
-        return literalFollows && match.Success ? text.Substring(0, match.Index) + "||" + match.Value.Substring(1) : text;
+        return match.Success ? text.Substring(0, match.Index) + "||" + match.Value.Substring(1) : text;
     }
 
     private static string Apply(string text)
