@@ -53,6 +53,12 @@ namespace Syvetix.TimeTools
 
         public void Add(T value, DateTime start, DateTime end)
         {
+            Insert(value, start, end);
+            TimelineChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void Insert(T value, DateTime start, DateTime end)
+        {
             if (start < MinValue || end > MaxValue || end < start)
             {
                 throw new ArgumentOutOfRangeException("start", "The period must lie between " + MinValue + " and " + MaxValue + ".");
@@ -76,7 +82,6 @@ namespace Syvetix.TimeTools
             }
             TimelinePeriods.Add(new TimelinePeriod<T> { Start = start, End = end, Value = value });
             TimelinePeriods.Sort((a, b) => a.Start.CompareTo(b.Start));
-            TimelineChanged?.Invoke(this, EventArgs.Empty);
         }
 
         public T Get(DateTime date)
@@ -90,14 +95,15 @@ namespace Syvetix.TimeTools
         }
 
         /// <summary>
-        /// Replaces all periods with the given ones, as the editor hands them back.
+        /// Replaces all periods with the given ones, as the editor hands them back, and tells the
+        /// change once.
         /// </summary>
         public void Replace(IEnumerable<TimelinePeriod<T>> periods)
         {
             TimelinePeriods.Clear();
             foreach (var period in periods)
             {
-                Add(period.Value, period.Start, period.End);
+                Insert(period.Value, period.Start, period.End);
             }
             TimelineChanged?.Invoke(this, EventArgs.Empty);
         }
