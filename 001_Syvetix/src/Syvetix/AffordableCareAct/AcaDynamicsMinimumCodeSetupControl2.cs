@@ -562,6 +562,12 @@ namespace Syvetix.AffordableCareAct
             // drop-down.
             var covInfo = (cbCodes.SelectedItem as CoverageInformation).Clone();
             CovManager.AddCoverageInfoToActiveCoverages(covInfo);
+            // An add that the manager dropped puts no row in and changes nothing.
+            if (!CovManager.ActiveCoverageInformationSortedABCByCode.Any(c => ReferenceEquals(c.CoverageInfo, covInfo)))
+            {
+                Cursor.Current = Cursors.Default;
+                return;
+            }
             if (CovManager.NoMoreOptionsLeft(covInfo))
             {
                 RemoveCoverageInfoFromAvailableCoverages(covInfo);
