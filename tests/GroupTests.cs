@@ -40,7 +40,10 @@ namespace Syvetix.Tests
                 Assert.Equal("2 employees of 5 are currently covered by a measurement group", Count(control));
                 Assert.Equal("Full-time North Dakota", Assert.Single(control.MeasurementGroups).GroupName);
 
-                Ui.OnOpen(() => Ui.Invoke(control, "dgvMeasurementGroups_CellContentClick_1", null, new DataGridViewCellEventArgs(1, 0)), form =>
+                var grid = Ui.Field<DataGridView>(control, "dgvMeasurementGroups");
+                Assert.Equal("Edit", grid[1, 0].FormattedValue);
+                var editCell = grid.GetCellDisplayRectangle(1, 0, false);
+                Ui.OnOpen(() => Ui.Click(grid, new System.Drawing.Point(editCell.X + 10, editCell.Y + editCell.Height / 2)), form =>
                 {
                     var edit = (AcaMeasurementGroupCreateEdit)form;
                     Assert.Equal(new[] { "FULL" }, edit.clbClasses.CheckedItems.Cast<string>());

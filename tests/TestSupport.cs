@@ -121,6 +121,18 @@ namespace Syvetix.Tests
             return shown.ToArray();
         }
 
+        /// <summary>
+        /// Presses and releases the left mouse button at a point of the control, as a click there does.
+        /// </summary>
+        public static void Click(Control control, System.Drawing.Point point)
+        {
+            var args = new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+            {
+                control.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { args });
+            }
+        }
+
         public static void Invoke(object owner, string handler, params object[] arguments)
         {
             owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, arguments);

@@ -78,6 +78,7 @@ namespace Syvetix.AffordableCareAct
             // EditLink
             // 
             this.EditLink.ActiveLinkColor = System.Drawing.Color.Blue;
+            this.EditLink.DataPropertyName = "Edit";
             this.EditLink.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             this.EditLink.FillWeight = 50F;
             this.EditLink.Frozen = true;

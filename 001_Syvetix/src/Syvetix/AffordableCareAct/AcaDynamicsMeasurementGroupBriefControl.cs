@@ -74,10 +74,12 @@ namespace Syvetix.AffordableCareAct
             // match that column's DataPropertyName in the designer.
             dt.Columns.Add("DynamicsMeasurementGroup", typeof(DynamicsAcaMeasurementGroup));
             dt.Columns.Add("Name", typeof(string));
+            // Each row's Edit link takes its text from this column, which the link column is bound to.
+            dt.Columns.Add("Edit", typeof(string));
 
             foreach (DynamicsAcaMeasurementGroup dmg in refreshedMeasurementGroups)
             {
-                dt.Rows.Add(new object[] {dmg, dmg.GroupName });
+                dt.Rows.Add(new object[] {dmg, dmg.GroupName, "Edit" });
             }
 
             this.dgvMeasurementGroups.DataSource = dt;            
