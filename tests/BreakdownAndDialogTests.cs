@@ -33,10 +33,21 @@ namespace Syvetix.Tests
             return new EmployeeCoverageCollection { FullYearMonthlyBreakdown = breakdown };
         }
 
+        private static string AllMonths(EmployeeCoverageCollection collection)
+        {
+            return string.Join(" ", DynamicsAcaEngine.GetAca1095Lines14To16ResultsFromBreakdown(collection).Select(month => month.CoverageCode + "/" + month.SafeHarborCode));
+        }
+
         private static string Codes(EmployeeCoverageCollection collection)
         {
-            var month = DynamicsAcaEngine.GetAca1095Lines14To16ResultsFromBreakdown(collection).First();
-            return month.CoverageCode + "/" + month.SafeHarborCode;
+            return AllMonths(collection).Split(' ')[0];
+        }
+
+        private static void AssertEveryRowAndTheLegendShow(ACACoverageEmployeeMonthlyBreakdownControl control)
+        {
+            var table = Ui.Field<TableLayoutPanel>(control, "tlpMainTable");
+            Assert.InRange(table.GetRowHeights().Sum() + table.RowCount + 1, 0, table.Height);
+            Assert.InRange(Ui.Field<Panel>(control, "panLegend").Bottom, table.Bottom, control.Height);
         }
 
         [Fact]
@@ -69,6 +80,7 @@ namespace Syvetix.Tests
                 Assert.Equal("FOUR", Ui.Field<Label>(reporting, "lblCompanyMonth1").Text);
                 Assert.Equal("TWO", Ui.Field<Label>((Control)table.GetControlFromPosition(2, 7), "lblCompanyMonth3").Text);
                 Assert.Contains(Ui.Field<Label>(control, "lblLegendExpectNotToBeOffered"), Ui.Field<Panel>(control, "panLegend").Controls.Cast<Control>());
+                AssertEveryRowAndTheLegendShow(control);
             }
 
             var partTime = new ACACoverageEmployeeMonthlyBreakdownControl();
@@ -80,6 +92,7 @@ namespace Syvetix.Tests
                 partTime.UpdateControl(Employee(year - 1, false, Yes, Yes, Yes, Yes, No));
                 Assert.Equal("Enrolled in Coverage", Ui.Field<Label>(partTime, "lblLegendCoverageOffered").Text);
                 Assert.DoesNotContain(Ui.Field<Label>(partTime, "lblLegendExpectNotToBeOffered"), Ui.Field<Panel>(partTime, "panLegend").Controls.Cast<Control>());
+                AssertEveryRowAndTheLegendShow(partTime);
             }
         }
 
@@ -94,10 +107,21 @@ namespace Syvetix.Tests
             Assert.Equal("1F/2C", Codes(Employee(2024, true, Yes, Yes, Yes, No, No)));
             Assert.Equal("1H/", Codes(Employee(2024, true, No, No, No, No, No)));
             Assert.Equal("1H/2B", Codes(Employee(2024, false, No, No, No, No, No)));
+            // Never full time and enrolled in self-insured coverage from March: 1G in all twelve months.
             var selfInsured = Employee(2024, false, No, No, No, No, No);
-            selfInsured.FullYearMonthlyBreakdown.NonFullTimeEnrolledInSelfInsuredMec[0] = true;
-            Assert.Equal("1G/", Codes(selfInsured));
-            Assert.Equal(12, DynamicsAcaEngine.GetAca1095Lines14To16ResultsFromBreakdown(selfInsured).Count);
+            for (int month = 2; month < 12; month++)
+            {
+                selfInsured.FullYearMonthlyBreakdown.NonFullTimeEnrolledInSelfInsuredMec[month] = true;
+                selfInsured.FullYearMonthlyBreakdown.MinimumEssentialCoverageSelfBreakdown.AvailabilityByMonth[month] = Yes;
+            }
+            Assert.Equal(string.Join(" ", Enumerable.Repeat("1G/", 12)), AllMonths(selfInsured));
+            // The qualifying offer is 1A only while the employee is full time.
+            var halfYear = Employee(2024, true, Declined, Yes, Yes, Yes, Yes);
+            for (int month = 6; month < 12; month++)
+            {
+                halfYear.FullYearMonthlyBreakdown.EligibilityBreakdown.FullYearFullTimeStatus[month] = false;
+            }
+            Assert.Equal(string.Join(" ", Enumerable.Repeat("1A/", 6).Concat(Enumerable.Repeat("1E/2B", 6))), AllMonths(halfYear));
         }
 
         [Fact]

@@ -52,6 +52,8 @@ namespace Syvetix.AffordableCareAct
             //allows for hiding/showing some control options for Company Reporting / Min Value Offer.
             //Also appropritately shifts the legend based on Min Value Offer's update.
             UpdateBox1416ControlValues(5, 6, coverageCollection);
+            // The table is as tall as its rows and their single-pixel borders, so every row shows.
+            int tableHeight = tlpMainTable.RowStyles.Cast<RowStyle>().Sum(row => (int)row.Height) + tlpMainTable.RowCount + 1;
 
             // When an aggregate group is assigned, coverageCollection must not be null, since its
             // CompanyReportingCoverageByMonth is read directly.
@@ -72,19 +74,19 @@ namespace Syvetix.AffordableCareAct
                     }
                 }
 
-                // The aggregate layout is 40 px wider and 40 px taller than the non-aggregate one.
-                Size = new Size(858, 475);
+                // The aggregate layout is 40 px wider than the non-aggregate one.
+                Width = 858;
                 tableLayoutPanel1.Width = 855;
-                tlpMainTable.Size = new Size(855, 350);
+                tlpMainTable.Size = new Size(855, tableHeight);
                
             } else
             {
-                Size = new Size(818, 435);
-                tlpMainTable.Size = new Size(815, 350);
+                Width = 818;
+                tlpMainTable.Size = new Size(815, tableHeight);
             }
-            // This keeps the legend 4 px below the table. For example, a table at Y 28 with height
-            // 350 puts the legend at Y 382.
+            // This keeps the legend 4 px below the table, and the control ends with the legend.
             panLegend.Location = new Point(tlpMainTable.Location.X, tlpMainTable.Location.Y + tlpMainTable.Height + 4);
+            Height = panLegend.Bottom;
 
         }
 

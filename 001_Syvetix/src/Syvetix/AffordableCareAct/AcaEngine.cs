@@ -96,7 +96,9 @@ namespace Syvetix.AffordableCareAct
                 bool fullTime = breakdown.EligibilityBreakdown.FullYearFullTimeStatus[month];
                 var result = new Aca1095MonthResult { SafeHarborCode = "" };
 
-                if (!breakdown.EligibilityBreakdown.WasFullTimeThisYear && breakdown.NonFullTimeEnrolledInSelfInsuredMec[month])
+                // 1G goes in all twelve months of an employee never full time who was enrolled in
+                // self-insured coverage in any month.
+                if (!breakdown.EligibilityBreakdown.WasFullTimeThisYear && breakdown.NonFullTimeEnrolledInSelfInsuredMec.Contains(true))
                 {
                     result.CoverageCode = "1G";
                 }
@@ -114,8 +116,9 @@ namespace Syvetix.AffordableCareAct
                     bool dependents = Offered(breakdown.MinimumEssentialCoverageDependentsBreakdown.AvailabilityByMonth[month]);
                     if (spouse && dependents)
                     {
-                        // A qualifying offer is affordable under the poverty line safe harbor.
-                        result.CoverageCode = safeHarbor == AcaCoverageAvailability.YesMinimumStandard ? "1A" : "1E";
+                        // A qualifying offer is made to a full-time employee and is affordable
+                        // under the poverty line safe harbor.
+                        result.CoverageCode = fullTime && safeHarbor == AcaCoverageAvailability.YesMinimumStandard ? "1A" : "1E";
                     }
                     else
                     {
