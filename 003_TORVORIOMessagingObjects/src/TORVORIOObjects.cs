@@ -64,7 +64,13 @@ namespace TORVORIO.Messaging.Objects
 						// The buffer is sized to the whole file, so the entire image is held in
 						// memory at once.
 						imageBytes = new byte[fileStream.Length];
-						fileStream.Read(imageBytes, 0, imageBytes.Length);
+						// Read may return fewer bytes than asked for, so it is called until the
+						// buffer is full or the file ends.
+						int total = 0, read;
+						while (total < imageBytes.Length && (read = fileStream.Read(imageBytes, total, imageBytes.Length - total)) > 0)
+						{
+							total += read;
+						}
 					}
 					// encodedTarget is stored as the url unchanged; no decoding happens here.
 					return new AdInfo(imageBytes, encodedTarget, rotationSeconds);
