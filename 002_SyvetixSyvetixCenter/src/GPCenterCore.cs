@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -123,6 +124,9 @@ namespace Syvetix.SyvetixCenter
                 }
                 cursql += s + "\n";
             }
+            // The last batch needs no GO line after it.
+            if (cursql != string.Empty)
+                updatestuff.Add(cursql);
 
             sr.Close();
 
@@ -133,7 +137,7 @@ namespace Syvetix.SyvetixCenter
             SqlConnection acon = new SqlConnection("Data Source=" + servername + ";Integrated Security=no;Initial Catalog=DYNAMICS;User Id=sa;Password=" + sapassword + ";");
             try
             {
-                using (GreatPlains.GetSqlConnection(servername, "DYNAMICS", "sa", sapassword))
+                using (acon)
                 {
                     acon.Open();
                     SqlCommand comm = new SqlCommand(sql, acon);
@@ -217,8 +221,9 @@ namespace Syvetix.SyvetixCenter
                                 whereclause = "WHERE RPTNGYR >= " + yearwhere;
 
 
-                            if (usesystemdb)
-                                sql.ChangeDatabase(systemdb);
+                            // Every table sets its database, so a failed system table leaves
+                            // the next one reading from the right place.
+                            sql.ChangeDatabase(usesystemdb ? systemdb : database);
 
                             
                             string raw = GetCompressedFile(dirname, table, whereclause, sql, pb);
@@ -266,7 +271,9 @@ namespace Syvetix.SyvetixCenter
                                 try
                                 {
                                         Logger.WriteToLog(string.Format("Attempting to compress and add {0} to filenames", file));
-                                    string tmpfile = Path.Combine(dirname, Path.GetFileName(file));
+                                    // Each subfolder gets its own folder, so equal file names do not collide.
+                                    string tmpfile = Path.Combine(dirname, Path.GetFileName(inner), Path.GetFileName(file));
+                                    Directory.CreateDirectory(Path.GetDirectoryName(tmpfile));
                                     Utils.Compress(file, tmpfile);
                                     filenames.Add(tmpfile);
                                 }
@@ -843,7 +850,7 @@ namespace Syvetix.SyvetixCenter
                                     DsnName = valName,
                                     DriverName = valValue,
                                     Wow6432Node = wow6432Node,
-                                    RegistryHKEY = "LocalMachine"
+                                    RegistryHKEY = Registry_ODBC_INI.Name.StartsWith(Registry.CurrentUser.Name) ? "CurrentUser" : "LocalMachine"
                                 };
                                 try
                                 {
@@ -1025,7 +1032,7 @@ namespace Syvetix.SyvetixCenter
                         string row = dr.GetString(0);
                         decimal val = 0.0M;
                         
-                        decimal.TryParse(row, out val);
+                        decimal.TryParse(row, NumberStyles.Number, CultureInfo.InvariantCulture, out val);
 
                         if (sortvalue == 0)
                         {
@@ -1039,7 +1046,7 @@ namespace Syvetix.SyvetixCenter
                     }
                 }
                 
-                gpversion = winner.ToString();
+                gpversion = winner.ToString(CultureInfo.InvariantCulture);
                 Logger.WriteToLog("Got version as " + gpversion);
             }
             Logger.WriteToLog("Done with GPCenter Core Init");
