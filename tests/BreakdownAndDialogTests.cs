@@ -56,15 +56,16 @@ namespace Syvetix.Tests
             int year = DateTime.Now.Year;
             var collection = Employee(year, true, Declined, Yes, Yes, Yes, AcaCoverageAvailability.EXPECTED_TO_BE_OFFERED);
             collection.CompanyReportingCoverageByMonth = Enumerable.Range(1, 12).Select(m => m <= 6 ? "TWO" : "FOUR").ToList();
-            var control = new ACACoverageEmployeeMonthlyBreakdownControl();
+            var control = new ACACoverageEmployeeMonthlyBreakdownControl(new AcaAggregateGroup { Name = "Fabrikam Group" });
             using (Ui.Host(control))
             {
                 control.SetCalculatedYear(year);
-                control.AssignAggGroup(new AcaAggregateGroup { Name = "Fabrikam Group" });
                 control.AdjustControlVisualsForAggGroup(collection);
+                var table = Ui.Field<TableLayoutPanel>(control, "tlpMainTable");
+                // The group's layout shows the reporting companies before any update.
+                Assert.Equal("FOUR", Ui.Field<Label>((Control)table.GetControlFromPosition(3, 7), "lblCompanyMonth1").Text);
                 control.UpdateControl(collection, collection.CompanyReportingCoverageByMonth);
 
-                var table = Ui.Field<TableLayoutPanel>(control, "tlpMainTable");
                 Assert.Equal(year + " Monthly Breakdown", Ui.Field<Label>(control, "lblTitle").Text);
                 Assert.All(Enumerable.Range(1, 4), row => Assert.IsType<MonthlyStatusesControl>(table.GetControlFromPosition(1, row)));
                 for (int month = 0; month < 12; month++)
@@ -90,6 +91,13 @@ namespace Syvetix.Tests
                 partTime.AssignAggGroup(null);
                 partTime.AdjustControlVisualsForAggGroup();
                 partTime.UpdateControl(Employee(year - 1, false, Yes, Yes, Yes, Yes, No));
+                // A second update moves no legend entry and disposes the cells it replaces.
+                var greyCheck = Ui.Field<PictureBox>(partTime, "pbGreyCheck");
+                int greyCheckX = greyCheck.Left;
+                var oldCell = Ui.Field<TableLayoutPanel>(partTime, "tlpMainTable").GetControlFromPosition(1, 1);
+                partTime.UpdateControl(Employee(year - 1, false, Yes, Yes, Yes, Yes, No));
+                Assert.Equal(greyCheckX, greyCheck.Left);
+                Assert.True(oldCell.IsDisposed);
                 Assert.Equal("Enrolled in Coverage", Ui.Field<Label>(partTime, "lblLegendCoverageOffered").Text);
                 Assert.DoesNotContain(Ui.Field<Label>(partTime, "lblLegendExpectNotToBeOffered"), Ui.Field<Panel>(partTime, "panLegend").Controls.Cast<Control>());
                 AssertEveryRowAndTheLegendShow(partTime);

@@ -101,12 +101,8 @@ namespace Syvetix.Tests
                 Assert.True(Rows(again)[1].CovInfo.CoverageInfo.ProvidesMinimumValue);
                 Assert.Equal(new[] { false, true, true }, Rows(again).Select(r => r.cbSelfInsured.Checked));
 
-                // The drop-down offers MED-EPO again; the manager drops that add, so nothing changes.
-                var saved = Settings();
-                Choose(Ui.Field<ComboBox>(again, "cbCodes"), "MED-EPO");
-                Ui.Field<Button>(again, "btnAddCode").PerformClick();
-                Assert.Equal(new[] { "MED-EPO " + self, "MED-HDHP " + self, "MED-PPO " + spouse + ">MED-HDHP" }, Rows(again).Select(Describe));
-                Assert.Equal(saved, Settings());
+                // Employee-only codes are not offered again.
+                Assert.Equal(new[] { "MED-PPO" }, Ui.Field<ComboBox>(again, "cbCodes").Items.Cast<object>().Select(c => c.ToString()));
             }
         }
 

@@ -31,6 +31,8 @@ namespace Syvetix.Tests
         public void MinimumCodeChecksAreSavedAndReadBack()
         {
             Db.Exec("TWO", "DELETE FROM GS_AcaEligibilitySettings");
+            // A row of the coverage code setup, which this control's saves leave alone.
+            Db.Exec("TWO", "INSERT INTO GS_AcaEligibilitySettings VALUES ('MinCov" + CoverageCategory.SelfOnly + "~IsEEOnly~NotSelfIns', 'MED-EPO')");
             var control = NewMinimumControl();
             using (Ui.Host(control))
             {
@@ -51,7 +53,9 @@ namespace Syvetix.Tests
                 Assert.Equal(new[] { "MED-PPO" }, codes.MinCovCodes.EmployeeSpouseCodes);
                 Assert.Equal(new[] { "MED-HDHP" }, codes.MinCovCodes.EmployeeFamilyCodes);
                 Assert.Empty(codes.MinValCodes.EmployeeOnlyCodes);
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("TWO", "SELECT COUNT(*) FROM GS_AcaEligibilitySettings WHERE [Name] LIKE '%~IsEEOnly~%'")));
             }
+            Assert.Throws<InvalidOperationException>(() => AcaDynamicsMinimumCodeSetupControl.GetCoverageCodesInfo(new SqlConnection(Db.ConnectionString("TWO"))));
             var again = NewMinimumControl();
             Assert.Equal(new[] { "Medical PPO" }, Box(again, "clbEmployeeOnly").CheckedItems.Cast<object>().Select(i => i.ToString()));
             Assert.Equal(new[] { "Medical PPO" }, Box(again, "clbEmployeeSpouse").CheckedItems.Cast<object>().Select(i => i.ToString()));
@@ -96,6 +100,27 @@ namespace Syvetix.Tests
             var reopened = GPCoverageCostTimeline.GetHistoricalEEOnlyCostTimelineForCode(Medical(), Db.ConnectionString("TWO"), false).GetRowManager();
             Assert.Equal(3, reopened.Rows.Count());
             Assert.Equal("Historical Monthly Cost Management", reopened.timelineForm.Text);
+
+            // A spouse tier's history is its employee-only plan's, saved under that code too.
+            var spouse = GPCoverageCostTimeline.GetHistoricalEEOnlyCostTimelineForCode(new CoverageInformation { Code = "MED-HDHP", Category = CoverageCategory.SelfAndSpouse, EmployeeOnlyGroupCoverage = Medical() }, Db.ConnectionString("TWO"), false);
+            spouse.Add(140m, new DateTime(2024, 1, 1), spouse.MaxValue);
+            Assert.True(spouse.Save());
+            Assert.EndsWith("2023-01-01..2023-12-31=130.00 2024-01-01..2099-12-31=140.00", Stored());
+
+            // Automatic updates store the biweekly default's monthly cost: once from its start, or
+            // over all time in an empty history.
+            var biweekly = Medical();
+            biweekly.DefaultFrequency = AcaFrequency.Biweekly;
+            var updated = GPCoverageCostTimeline.GetHistoricalEEOnlyCostTimelineForCode(biweekly, Db.ConnectionString("TWO"), false);
+            updated.EnableAutomaticUpdates = true;
+            Assert.True(updated.UpdateCosts());
+            Assert.False(updated.UpdateCosts());
+            Assert.EndsWith("2019-12-31=99.50 2020-01-01..2099-12-31=325.00", Stored());
+            Db.Exec("TWO", "DELETE FROM GS_AcaHistoricalDefaultCosts");
+            var seeded = GPCoverageCostTimeline.GetHistoricalEEOnlyCostTimelineForCode(biweekly, Db.ConnectionString("TWO"), false);
+            seeded.EnableAutomaticUpdates = true;
+            Assert.True(seeded.UpdateCosts());
+            Assert.Equal("1900-01-01..2099-12-31=325.00", Stored());
         }
 
         [Fact]

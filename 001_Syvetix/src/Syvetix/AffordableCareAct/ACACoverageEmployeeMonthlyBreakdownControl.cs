@@ -35,6 +35,7 @@ namespace Syvetix.AffordableCareAct
 
         public ACACoverageEmployeeMonthlyBreakdownControl(AcaAggregateGroup aggGroup) : this()
         {
+            this.aggGroup = aggGroup;
         }
 
         /// <summary>
@@ -67,10 +68,10 @@ namespace Syvetix.AffordableCareAct
                     {
                         setupCompanyIDs = true;
                         List<string> monthsReportingCompany = coverageCollection.CompanyReportingCoverageByMonth;
-                        monthlyCompanyReportingCoverageControl1 = new MonthlyCompanyReportingCoverageControl(monthsReportingCompany[0], monthsReportingCompany[1], monthsReportingCompany[2]);
-                        monthlyCompanyReportingCoverageControl2 = new MonthlyCompanyReportingCoverageControl(monthsReportingCompany[3], monthsReportingCompany[4], monthsReportingCompany[5]);
-                        monthlyCompanyReportingCoverageControl3 = new MonthlyCompanyReportingCoverageControl(monthsReportingCompany[6], monthsReportingCompany[7], monthsReportingCompany[8]);
-                        monthlyCompanyReportingCoverageControl4 = new MonthlyCompanyReportingCoverageControl(monthsReportingCompany[9], monthsReportingCompany[10], monthsReportingCompany[11]);
+                        monthlyCompanyReportingCoverageControl1.UpdateAllMonthsCompanyReporting(monthsReportingCompany[0], monthsReportingCompany[1], monthsReportingCompany[2]);
+                        monthlyCompanyReportingCoverageControl2.UpdateAllMonthsCompanyReporting(monthsReportingCompany[3], monthsReportingCompany[4], monthsReportingCompany[5]);
+                        monthlyCompanyReportingCoverageControl3.UpdateAllMonthsCompanyReporting(monthsReportingCompany[6], monthsReportingCompany[7], monthsReportingCompany[8]);
+                        monthlyCompanyReportingCoverageControl4.UpdateAllMonthsCompanyReporting(monthsReportingCompany[9], monthsReportingCompany[10], monthsReportingCompany[11]);
                     }
                 }
 
@@ -155,12 +156,16 @@ namespace Syvetix.AffordableCareAct
             }
             else
             {
-                // The grey check and its label move 290 px left from their current position. From
-                // the designer positions that is X 498 to 208 and X 528 to 238, filling the space
-                // the red X entries take in the full-time legend.
-                pbGreyCheck.Location = new Point(pbGreyCheck.Location.X - (500 - 210), pbGreyCheck.Location.Y);
+                // The grey check and its label move 290 px left once. From the designer
+                // positions that is X 498 to 208 and X 528 to 238, filling the space the red X
+                // entries take in the full-time legend.
+                if (!legendInitialized)
+                {
+                    legendInitialized = true;
+                    pbGreyCheck.Location = new Point(pbGreyCheck.Location.X - (500 - 210), pbGreyCheck.Location.Y);
 
-                lblLegendNoCoverageRequirement.Location = new Point(lblLegendNoCoverageRequirement.Location.X - (500 - 210), lblLegendNoCoverageRequirement.Location.Y);
+                    lblLegendNoCoverageRequirement.Location = new Point(lblLegendNoCoverageRequirement.Location.X - (500 - 210), lblLegendNoCoverageRequirement.Location.Y);
+                }
 
                 //Insert new controls to the panel
                 panLegend.Controls.Add(pbGreenCheck);
@@ -263,7 +268,7 @@ namespace Syvetix.AffordableCareAct
 
                     foreach (int i in Enumerable.Range(0, 4))
                     {
-                        tlpMainTable.Controls.Remove(tlpMainTable.GetControlFromPosition(i + 1, loc14Row));
+                        using (Control old = tlpMainTable.GetControlFromPosition(i + 1, loc14Row)) tlpMainTable.Controls.Remove(old);
                     }
 
                     foreach (int i in Enumerable.Range(0, 4))
@@ -289,7 +294,7 @@ namespace Syvetix.AffordableCareAct
 
                     foreach (int i in Enumerable.Range(0, 4))
                     {
-                        tlpMainTable.Controls.Remove(tlpMainTable.GetControlFromPosition(i + 1, loc16Row));
+                        using (Control old = tlpMainTable.GetControlFromPosition(i + 1, loc16Row)) tlpMainTable.Controls.Remove(old);
                     }
 
                     foreach (int i in Enumerable.Range(0, 4))
@@ -348,11 +353,11 @@ namespace Syvetix.AffordableCareAct
                 }
             }
 
-            // Each old cell control is removed first so the replacement is the only control at
-            // that position.
+            // Each old cell control is removed and disposed first so the replacement is the only
+            // control at that position.
             foreach (int i in Enumerable.Range(0, 4))
             {
-                tlpMainTable.Controls.Remove(tlpMainTable.GetControlFromPosition(i + 1, selfRow));
+                using (Control old = tlpMainTable.GetControlFromPosition(i + 1, selfRow)) tlpMainTable.Controls.Remove(old);
             }
 
             foreach (int i in Enumerable.Range(0, 4))
@@ -364,7 +369,7 @@ namespace Syvetix.AffordableCareAct
 
             foreach (int i in Enumerable.Range(0, 4))
             {
-                tlpMainTable.Controls.Remove(tlpMainTable.GetControlFromPosition(i + 1, depRow));
+                using (Control old = tlpMainTable.GetControlFromPosition(i + 1, depRow)) tlpMainTable.Controls.Remove(old);
             }
 
             foreach (int i in Enumerable.Range(0, 4))
@@ -374,7 +379,7 @@ namespace Syvetix.AffordableCareAct
 
             foreach (int i in Enumerable.Range(0, 4))
             {
-                tlpMainTable.Controls.Remove(tlpMainTable.GetControlFromPosition(i + 1, mvRow));
+                using (Control old = tlpMainTable.GetControlFromPosition(i + 1, mvRow)) tlpMainTable.Controls.Remove(old);
             }
 
             foreach (int i in Enumerable.Range(0, 4))
@@ -384,7 +389,7 @@ namespace Syvetix.AffordableCareAct
 
             foreach (int i in Enumerable.Range(0, 4))
             {
-                tlpMainTable.Controls.Remove(tlpMainTable.GetControlFromPosition(i + 1, affordRow));
+                using (Control old = tlpMainTable.GetControlFromPosition(i + 1, affordRow)) tlpMainTable.Controls.Remove(old);
             }
 
             foreach (int i in Enumerable.Range(0, 4))

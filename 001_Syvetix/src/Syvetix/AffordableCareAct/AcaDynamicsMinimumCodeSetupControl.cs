@@ -270,9 +270,7 @@ namespace Syvetix.AffordableCareAct {
 		/// saves all the coverage types.
 		/// </summary>
 		public void SaveSelectedOptions() {
-			// The delete for MinimumEssential matches every name starting with that prefix, which
-			// includes the Spouse, Family and Children rows. It therefore has to run first, so the
-			// three later calls can write their own rows back.
+			// Each call deletes and rewrites only the rows of its own category.
 			SaveSelectedOptionsForCoverageType( CoverageCategory.MinimumEssential);
 			SaveSelectedOptionsForCoverageType( CoverageCategory.MinimumEssentialFamily );
 			SaveSelectedOptionsForCoverageType( CoverageCategory.MinimumEssentialChildren );
@@ -291,9 +289,9 @@ namespace Syvetix.AffordableCareAct {
 			string minType = MinTypePrefix + ct.ToString();
 
 			using( SqlConnection conn = GreatPlains.GetSqlConnection( server, catalog, user, password ) ) {
-				// The LIKE pattern is the full name plus '%'. For example,
-				// "MinValMinimumEssential" also matches "MinValMinimumEssentialSpouse".
-				using( SqlCommand cmd = new SqlCommand( "DELETE FROM GS_AcaEligibilitySettings WHERE [Name] like @CoverageTypeSettings + '%'", conn ) ) {
+				// Only rows with exactly this name are deleted, so other categories' rows and the
+				// coverage code setup's "~" rows stay.
+				using( SqlCommand cmd = new SqlCommand( "DELETE FROM GS_AcaEligibilitySettings WHERE [Name] = @CoverageTypeSettings", conn ) ) {
 					cmd.Parameters.Add( "@CoverageTypeSettings", SqlDbType.VarChar, 50 ).Value = minType;
 					cmd.ExecuteNonQuery();
 
@@ -462,8 +460,7 @@ namespace Syvetix.AffordableCareAct {
 					using( GSSqlDataReader sqlReader = (GSSqlDataReader)sqlCommand.ExecuteReader() ) {
 						while( sqlReader.Read() ) {
 							// A row that fails to read or parse is skipped. A failure of the query
-							// itself leaves the collection empty. Errors are never passed to the
-							// caller.
+							// itself is passed to the caller.
 							try {
 								string paramsIn = sqlReader.GetString( "Name" ).Trim();
 								// Both prefixes, "MinCov" and "MinVal", are 6 characters long. For
@@ -513,6 +510,7 @@ namespace Syvetix.AffordableCareAct {
 					}
 				}
 				catch( Exception ex ) {
+					throw;
 				}
 			}
 			return temp;

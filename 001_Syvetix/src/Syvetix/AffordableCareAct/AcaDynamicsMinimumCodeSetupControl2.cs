@@ -68,11 +68,12 @@ namespace Syvetix.AffordableCareAct
             // Only server is checked, and both SetConnectionInfo overloads set it.
             if (string.IsNullOrEmpty(server)) { throw new Exception("Sql Connection has not been set"); }
 
-            // Active coverages are cleared and the available list is refilled before the settings
-            // are read. Reading the settings needs _AllCoverageInfos to look codes up.
+            // Active coverages are cleared and the available list (with the drop-down when
+            // redrawing) is refilled before the settings are read. Reading the settings needs
+            // _AllCoverageInfos to look codes up.
             CovManager.ClearActiveCoverages();
 
-            FillAvailableCoverageInfo();
+            if (redrawRowControls) { FillDropDownWithAvailableCoverages(); } else { FillAvailableCoverageInfo(); }
             var covInfos = GetActiveAcaCoveragesFromDB();
             foreach (var covInfo in covInfos)
             {
@@ -87,7 +88,6 @@ namespace Syvetix.AffordableCareAct
             if(redrawRowControls)
             {
                 fpanRowHolder.Controls.Clear();
-                FillDropDownWithAvailableCoverages();
                 RedrawActiveCoverageInformations();
             }
 

@@ -194,10 +194,11 @@ namespace Syvetix.AffordableCareAct.ACADynamicsMinimumCodeSetupControls
                 {
                     cbEmployeeOnlyCode.SelectedItem = this.CovInfo.CoverageInfo.EmployeeOnlyGroupCoverage;
                 }
-                else
+                else if (this.CovInfo.CoverageInfo.Category != CoverageCategory.Medical)
                 {
-                    // With no stored link, the first entry is chosen and written to CovInfo. The
-                    // setup flag is on, so no RowHasChangedEvent reports this change.
+                    // With no stored link, a non-Medical row gets the first entry written to
+                    // CovInfo; Medical rows store no link. The setup flag is on, so no
+                    // RowHasChangedEvent reports this change.
                     cbEmployeeOnlyCode.SelectedIndex = 0;
                     this.CovInfo.CoverageInfo.EmployeeOnlyGroupCoverage = cbEmployeeOnlyCode.SelectedItem as CoverageInformation;
                 }
@@ -240,7 +241,7 @@ namespace Syvetix.AffordableCareAct.ACADynamicsMinimumCodeSetupControls
             {
                 if (!child.Enabled && null == _currentToolTipControl)
                 {
-                    // Only cbSelfInsured has text registered on _toolTip.
+                    // cbSelfInsured, and pbDeleteX once hovered, have text registered on _toolTip.
                     string message = _toolTip.GetToolTip(child);
                     // Shown at the centre of the child for 10000 ms, which is 10 seconds.
                     _toolTip.Show(message, child, child.Width / 2, child.Height / 2, 10000);
@@ -260,8 +261,7 @@ namespace Syvetix.AffordableCareAct.ACADynamicsMinimumCodeSetupControls
 
         private void pbDeleteX_MouseHover(object sender, EventArgs e)
         {
-            ToolTip t = new ToolTip();
-            t.SetToolTip(this.pbDeleteX, "Remove");
+            _toolTip.SetToolTip(this.pbDeleteX, "Remove");
         }
 
         /// <summary>

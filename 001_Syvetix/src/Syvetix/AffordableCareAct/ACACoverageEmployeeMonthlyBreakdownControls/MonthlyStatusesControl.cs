@@ -79,7 +79,7 @@ namespace Syvetix.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
                     pbMonth1Status.Image = (Image)Properties.Resources.FadedRedX;
                     break;
                 case AcaCoverageAvailability.OfferedButEmployeeNotCovered:
-                    pbMonth1Status.Image = (Image)Properties.Resources.GreenCheck;
+                    pbMonth1Status.Image = (Image)Properties.Resources.GreyCheck;
                     break;
                 case AcaCoverageAvailability.OutOfScope:
                     pbMonth1Status.Image = (Image)Properties.Resources.GreyCheck;
@@ -104,7 +104,7 @@ namespace Syvetix.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
                     pbMonth2Status.Image = (Image)Properties.Resources.FadedRedX;
                     break;
                 case AcaCoverageAvailability.OfferedButEmployeeNotCovered:
-                    pbMonth2Status.Image = (Image)Properties.Resources.GreenCheck;
+                    pbMonth2Status.Image = (Image)Properties.Resources.GreyCheck;
                     break;
                 case AcaCoverageAvailability.OutOfScope:
                     pbMonth2Status.Image = (Image)Properties.Resources.GreyCheck;

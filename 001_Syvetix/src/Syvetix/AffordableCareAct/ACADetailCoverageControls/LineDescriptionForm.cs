@@ -24,8 +24,12 @@ namespace Syvetix.AffordableCareAct.ACADetailCoverageControls
 
         private void DisplayDescription(string resourceName)
         {
-            // The .html extension makes the browser render the copied resource as a page.
-            string newFile = Path.ChangeExtension(Path.GetTempFileName(), ".html");
+            // The .html extension makes the browser render the copied resource as a page. The
+            // empty temporary file goes at once, the page when the form is disposed.
+            string tempFile = Path.GetTempFileName();
+            string newFile = Path.ChangeExtension(tempFile, ".html");
+            File.Delete(tempFile);
+            this.Disposed += (sender, e) => File.Delete(newFile);
 
             // resourceName must name an embedded resource of this assembly; otherwise s is null
             // and CopyTo throws.

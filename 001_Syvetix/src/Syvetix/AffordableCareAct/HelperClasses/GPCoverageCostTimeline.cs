@@ -45,13 +45,14 @@ namespace Syvetix.AffordableCareAct.HelperClasses
         }       
 
         /// <summary>
-        /// Replaces the whole stored history for the code: all rows are deleted, then every current
-        /// period is inserted, inside one transaction. Returns false without touching the database
-        /// when there is no tag or the code is empty.
+        /// Replaces the whole stored history for the code it is loaded under (for a non-medical
+        /// coverage, its employee-only group's code): all rows are deleted, then every current
+        /// period is inserted, inside one transaction. Returns false without touching the database when
+        /// there is no tag or the code is empty.
         /// </summary>
         public override bool Save()
         {
-            string code = this.CoverageTag == null ? "" : this.CoverageTag.Code ?? "" ;
+            string code = this.CoverageTag == null ? "" : (this.CoverageTag.Category != CoverageCategory.Medical ? this.CoverageTag.EmployeeOnlyGroupCoverage.Code : this.CoverageTag.Code) ?? "" ;
             if (code == "")
                 return false;
 
@@ -119,18 +120,18 @@ namespace Syvetix.AffordableCareAct.HelperClasses
 
             string code = cov.Code;
             decimal GPdefaultCost = cov.MonthlyDefaultEmployeeCostFromGP;
-            // Non-medical coverages take their code and default cost from the employee-only group
-            // coverage.
+            // Non-medical coverages take their code and monthly default cost from the employee-only
+            // group coverage.
             if (cov.Category != CoverageCategory.Medical)
             {
                 code = cov.EmployeeOnlyGroupCoverage.Code;
-                GPdefaultCost = cov.EmployeeOnlyGroupCoverage.DefaultEmployeeCost;
+                GPdefaultCost = cov.EmployeeOnlyGroupCoverage.MonthlyDefaultEmployeeCostFromGP;
             }
-            // An empty history is seeded with one period covering the full MinValue to MaxValue
-            // range and saved at once.
+            // An empty history is seeded with the monthly default in one period covering the full
+            // MinValue to MaxValue range and saved at once.
             if (cov.HistoricalDefaultEEOnlyPrice.TimelinePeriods.Count < 1)
             {                
-                cov.HistoricalDefaultEEOnlyPrice.Add(cov.EmployeeOnlyGroupCoverage.DefaultEmployeeCost, cov.HistoricalDefaultEEOnlyPrice.MinValue, cov.HistoricalDefaultEEOnlyPrice.MaxValue);
+                cov.HistoricalDefaultEEOnlyPrice.Add(GPdefaultCost, cov.HistoricalDefaultEEOnlyPrice.MinValue, cov.HistoricalDefaultEEOnlyPrice.MaxValue);
                 return cov.HistoricalDefaultEEOnlyPrice.Save();
             }
             
@@ -162,7 +163,7 @@ namespace Syvetix.AffordableCareAct.HelperClasses
 
                     }
                 }
-                cov.HistoricalDefaultEEOnlyPrice.Add(cov.DefaultEmployeeCost, defaultStart, defaultEnd);
+                cov.HistoricalDefaultEEOnlyPrice.Add(GPdefaultCost, defaultStart, defaultEnd);
                 return cov.HistoricalDefaultEEOnlyPrice.Save();
             }
             return false;

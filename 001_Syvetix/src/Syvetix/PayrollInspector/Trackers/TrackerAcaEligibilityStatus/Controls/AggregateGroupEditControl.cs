@@ -71,6 +71,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus.Controls
 
         private void ResetCheckBoxFlowPanel()
         {
+            flpCustomCheckListBox.Controls.Cast<Control>().ToList().ForEach(old => old.Dispose());
             flpCustomCheckListBox.Controls.Clear();
             // The mapping objects are shared with the manager, so checking a box changes the
             // manager's data directly. Only the checkbox controls are rebuilt on each group
@@ -267,7 +268,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus.Controls
         {
             private List<AcaAggregateGroup.Company> AllCompanies;
             private string sysDB;
-            private SqlConnection con;
+            internal SqlConnection con;
             public List<DynamicsAcaAggregateGroup> ACAAggregateGroups;
             List<DynamicsAcaAggregateGroup> AggregateGroupsOnLoad;
 
@@ -287,8 +288,8 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus.Controls
             private List<CompanyToAggGroupMapping> CompanyToAggGroupMappings = new List<CompanyToAggGroupMapping>();
             /// <summary>
             /// Companies already stored in a group are mapped first, with that group's name. Every
-            /// other company from AllCompanies is then added unassigned, matched by Name rather
-            /// than ID. The list is then ordered by company name.
+            /// other company from AllCompanies is then added unassigned, matched by ID. The list is
+            /// then ordered by company name.
             /// </summary>
             private void CreateCompanyToAggregateGroupMappings()
             {
@@ -301,7 +302,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus.Controls
                 }
                 foreach (var company in AllCompanies)
                 {
-                    if (!CompanyToAggGroupMappings.Exists(c => c.Company.Name == company.Name))
+                    if (!CompanyToAggGroupMappings.Exists(c => c.Company.ID == company.ID))
                     {
                         CompanyToAggGroupMappings.Add(new CompanyToAggGroupMapping(company));
                     }
@@ -527,6 +528,11 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus.Controls
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            // The manager's connection stays open for the save until the control is disposed.
+            if (disposing && ControlManager != null)
+            {
+                ControlManager.con.Dispose();
             }
             base.Dispose(disposing);
         }
