@@ -300,14 +300,14 @@ namespace Syvetix.SyvetixCenter
                 prog = new System.Windows.Forms.ProgressBar();
             string raw = Path.Combine(targetDirectory, table + ".raw");
             string zipped;
-            using (FileStream reader = new FileStream(raw, FileMode.CreateNew))
+            using (FileStream rawFile = new FileStream(raw, FileMode.CreateNew))
             {
                 string checksql = "select count(name) from sysobjects where xtype = 'U' and name = '" + table + "'";
                 using (SqlCommand cmm = new SqlCommand(checksql, con))
                 {
                     System.Diagnostics.Stopwatch timer = new System.Diagnostics.Stopwatch();
                     timer.Start();
-                    bool cause80 = false;
+                    bool uploadFailed = false;
                     try
                     {
                         if (SqlUtils.ExecuteScalarInt(cmm) > 0)
@@ -317,7 +317,7 @@ namespace Syvetix.SyvetixCenter
                             cmm.CommandText = checksql;
                             using (SqlDataReader r = cmm.ExecuteReader())
                             {
-                                using (StreamWriter write = new StreamWriter(reader))
+                                using (StreamWriter write = new StreamWriter(rawFile))
                                 {
                                     for (int x = 0; x < r.FieldCount; x++)
                                     {
@@ -344,11 +344,11 @@ namespace Syvetix.SyvetixCenter
                     catch (Exception except)
                     {
                         Logger.WriteToLog(except, "Error occurred collecting data for " + table);
-                        cause80 = true;
+                        uploadFailed = true;
                     }
 
                     timer.Stop();
-                    if (cause80)
+                    if (uploadFailed)
                         Logger.WriteToLog(string.Format("The elapsed seconds during the errored data upload for table {0} was {1}", table, timer.ElapsedMilliseconds / 1000));
                 }
             }
@@ -687,7 +687,7 @@ namespace Syvetix.SyvetixCenter
             try
             {
                 ParentCompanyID = ((RegistrationInfo)ri).ParentCompanyID;
-                this.ri = ((RegistrationInfo)ri);
+                this.ri = (RegistrationInfo)ri;
             }
             catch (Exception ex)
             {
