@@ -24,15 +24,15 @@ namespace Syvetix.AffordableCareAct
 			// sentence built below.
 			InitializeComponent();
 
-			var p = AcaEngine.AcaIndividualPovertyLine(year).ToString("C");
+			var povertyLine = AcaEngine.AcaIndividualPovertyLine(year).ToString("C");
 
-			var s = (AcaEngine.AcaPovertyLineSafeHarborPercentage(year) * 100).ToString("F2") + "%";
+			var percent = (AcaEngine.AcaPovertyLineSafeHarborPercentage(year) * 100).ToString("F2") + "%";
 
-			// The monthly maximum comes from the engine rather than from p and s, so the sentence
-			// reads consistently only while those engine values agree.
-			var p1 = AcaEngine.AcaProvertyLineSafeHarborMonthlyPremiumMax(year).ToString("C");
+			// The monthly maximum comes from the engine rather than from the line and percentage, so
+			// the sentence reads consistently only while those engine values agree.
+			var monthlyMax = AcaEngine.AcaProvertyLineSafeHarborMonthlyPremiumMax(year).ToString("C");
 
-			lblAfford.Text = @"Affordability is determined based on the Federal Poverty Line of " + p + ". The Employee Only coverage level employee cost must not be more than " + s + " of the Federal Poverty Line per month, which equates to " + p1 + " per month.";
+			lblAfford.Text = @"Affordability is determined based on the Federal Poverty Line of " + povertyLine + ". The Employee Only coverage level employee cost must not be more than " + percent + " of the Federal Poverty Line per month, which equates to " + monthlyMax + " per month.";
 
 		}//constructor
 

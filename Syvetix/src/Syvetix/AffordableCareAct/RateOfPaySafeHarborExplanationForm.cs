@@ -33,23 +33,23 @@ namespace Syvetix.AffordableCareAct
 			// which the assignments below then replace.
 			InitializeComponent();
 
-			// p is a fraction: 0.0956 shows as "9.56%", and 1300 x 0.0956 gives $124.28.
-			var p = AcaEngine.AcaAffordabilityDeterminationPercentage(year);
-			var percent = (p * 100).ToString("F2") + "%";
+			// The percentage is a fraction: 0.0956 shows as "9.56%", and 1300 x 0.0956 gives $124.28.
+			var percentage = AcaEngine.AcaAffordabilityDeterminationPercentage(year);
+			var percent = (percentage * 100).ToString("F2") + "%";
 
 			// 1300 is the $10/hr x 130 hours of the hourly example, and 1000 is the salary
 			// example's monthly pay. "C" formats with the current culture.
-			var cal = (1300 * p).ToString("C");
-			var cal1000 = (1000 * p).ToString("C");
+			var hourlyPremiumMax = (1300 * percentage).ToString("C");
+			var salaryPremiumMax = (1000 * percentage).ToString("C");
 
 			lblAffordability.Text = string.Format(
 				@"Affordability will be determined on a monthly basis and will be calculated based on the employee’s lowest rate of pay during the plan’s start month.This lowest rate of pay will then be multiplied by 130(hours), and then multiplied by {0}.The Employee Only coverage level employee cost must then be equal to or less than the total of this calculation.", percent);
 
-			lblcalc2.Text = string.Format(@"$1300 x {0} = {1}               Employee Only Premium <= {2}", percent, cal, cal);
+			lblcalc2.Text = string.Format(@"$1300 x {0} = {1}               Employee Only Premium <= {2}", percent, hourlyPremiumMax, hourlyPremiumMax);
 
 			lblTheRateOfPay.Text = string.Format(@"The Rate of Pay method may also be used for salary employees. The calculation will take the employee’s monthly salary of the plan’s start month and multiply it by {0}. The Employee Only coverage level employee cost must then be equal to or less than the total of this calculation.", percent);
 
-			lblEmployeeOnlyPremium.Text = string.Format(@"$1000 x {0} = {1}                        Employee Only Premium <= {2}", percent, cal1000, cal1000);
+			lblEmployeeOnlyPremium.Text = string.Format(@"$1000 x {0} = {1}                        Employee Only Premium <= {2}", percent, salaryPremiumMax, salaryPremiumMax);
 		}//constructor
 
 		private void bClose_Click(object sender, EventArgs e)
