@@ -123,9 +123,9 @@ namespace Syvetix.AffordableCareAct
             // hold the designer labels and month headers.
             for (int quarter = 1; quarter <= 4; quarter++)
             {
-                for (int yearRow = 1; yearRow <= 4; yearRow++)
+                for (int statusRow = 1; statusRow <= 4; statusRow++)
                 {
-                    tlpMainTable.Controls.Add(new MonthlyStatusesControl(), quarter, yearRow);
+                    tlpMainTable.Controls.Add(new MonthlyStatusesControl(), quarter, statusRow);
                 }
 
                 if (IsAggGroup)
@@ -230,11 +230,10 @@ namespace Syvetix.AffordableCareAct
 
             if(monthReportingCompanyControl_1 != null && monthReportingCompanyControl_2 != null && monthReportingCompanyControl_3 != null && monthReportingCompanyControl_4 != null )
             {
-                List<string> companiesByMonth = reportingCompaniesByMonth;
-                monthReportingCompanyControl_1.UpdateAllMonthsCompanyReporting(companiesByMonth[0], companiesByMonth[1], companiesByMonth[2]);
-                monthReportingCompanyControl_2.UpdateAllMonthsCompanyReporting(companiesByMonth[3], companiesByMonth[4], companiesByMonth[5]);
-                monthReportingCompanyControl_3.UpdateAllMonthsCompanyReporting(companiesByMonth[6], companiesByMonth[7], companiesByMonth[8]);
-                monthReportingCompanyControl_4.UpdateAllMonthsCompanyReporting(companiesByMonth[9], companiesByMonth[10], companiesByMonth[11]);
+                monthReportingCompanyControl_1.UpdateAllMonthsCompanyReporting(reportingCompaniesByMonth[0], reportingCompaniesByMonth[1], reportingCompaniesByMonth[2]);
+                monthReportingCompanyControl_2.UpdateAllMonthsCompanyReporting(reportingCompaniesByMonth[3], reportingCompaniesByMonth[4], reportingCompaniesByMonth[5]);
+                monthReportingCompanyControl_3.UpdateAllMonthsCompanyReporting(reportingCompaniesByMonth[6], reportingCompaniesByMonth[7], reportingCompaniesByMonth[8]);
+                monthReportingCompanyControl_4.UpdateAllMonthsCompanyReporting(reportingCompaniesByMonth[9], reportingCompaniesByMonth[10], reportingCompaniesByMonth[11]);
             }
         }
 
@@ -476,11 +475,10 @@ namespace Syvetix.AffordableCareAct
 
             if (monthReportingCompanyControl_1 != null && monthReportingCompanyControl_2 != null && monthReportingCompanyControl_3 != null && monthReportingCompanyControl_4 != null)
             {
-                List<bool> visibilitiesByMonth = monthVisibilities.ToList();
-                monthReportingCompanyControl_1.UpdateAllMonthsCompanyVisibility(visibilitiesByMonth[0], visibilitiesByMonth[1], visibilitiesByMonth[2]);
-                monthReportingCompanyControl_2.UpdateAllMonthsCompanyVisibility(visibilitiesByMonth[3], visibilitiesByMonth[4], visibilitiesByMonth[5]);
-                monthReportingCompanyControl_3.UpdateAllMonthsCompanyVisibility(visibilitiesByMonth[6], visibilitiesByMonth[7], visibilitiesByMonth[8]);
-                monthReportingCompanyControl_4.UpdateAllMonthsCompanyVisibility(visibilitiesByMonth[9], visibilitiesByMonth[10], visibilitiesByMonth[11]);
+                monthReportingCompanyControl_1.UpdateAllMonthsCompanyVisibility(monthVisibilities[0], monthVisibilities[1], monthVisibilities[2]);
+                monthReportingCompanyControl_2.UpdateAllMonthsCompanyVisibility(monthVisibilities[3], monthVisibilities[4], monthVisibilities[5]);
+                monthReportingCompanyControl_3.UpdateAllMonthsCompanyVisibility(monthVisibilities[6], monthVisibilities[7], monthVisibilities[8]);
+                monthReportingCompanyControl_4.UpdateAllMonthsCompanyVisibility(monthVisibilities[9], monthVisibilities[10], monthVisibilities[11]);
             }
         }
 

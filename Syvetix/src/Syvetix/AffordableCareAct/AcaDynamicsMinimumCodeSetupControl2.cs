@@ -341,32 +341,32 @@ namespace Syvetix.AffordableCareAct
                         while (reader.Read())
                         {
                             var codeValue = reader.GetString("Value");
-                            string empOnlyMapbreakOut = "";
+                            string linkedEmployeeOnlyCode = "";
                             var isSelfInsured = false;
-                            var empOnlyBreak = reader.GetString("Name").Split('~');
-                            if (empOnlyBreak.Length == 0) { continue; }
+                            var nameParts = reader.GetString("Name").Split('~');
+                            if (nameParts.Length == 0) { continue; }
                             
                             // A second segment other than "IsEEOnly" is the code of the
                             // employee-only coverage this row links to.
-                            if (empOnlyBreak.Length > 1 && empOnlyBreak[1] != "IsEEOnly")
+                            if (nameParts.Length > 1 && nameParts[1] != "IsEEOnly")
                             {
-                                empOnlyMapbreakOut = empOnlyBreak[1];
+                                linkedEmployeeOnlyCode = nameParts[1];
                             }
-                            if (empOnlyBreak.Length > 2)
+                            if (nameParts.Length > 2)
                             {
-                                isSelfInsured = (empOnlyBreak[2] == "SelfIns");
+                                isSelfInsured = (nameParts[2] == "SelfIns");
                             }
                             
                             // The query only returns names starting with MinVal or MinCov, so the
                             // first six characters are always one of those two and the rest is the
                             // category name.
-                            var coverageTypeText = empOnlyBreak[0].Substring(0, 6) == "MinVal";
-                            var coverageLevelText = empOnlyBreak[0].Substring(6);
+                            var providesMinimumValue = nameParts[0].Substring(0, 6) == "MinVal";
+                            var coverageLevelText = nameParts[0].Substring(6);
                             CoverageCategory category;
                             // If the category text does not parse, category keeps the enum's
                             // default value and the row is still added.
                             Enum.TryParse<CoverageCategory>(coverageLevelText, out category);
-                            codesProvidingMinCov.Add(new Tuple<string, bool, CoverageCategory, string, bool>(codeValue, coverageTypeText, category, empOnlyMapbreakOut, isSelfInsured));
+                            codesProvidingMinCov.Add(new Tuple<string, bool, CoverageCategory, string, bool>(codeValue, providesMinimumValue, category, linkedEmployeeOnlyCode, isSelfInsured));
                         }
                     }
                 }

@@ -22,7 +22,7 @@ namespace Syvetix.AffordableCareAct
 	/// Holds one full tier set each for MinCovCodes and MinValCodes, both created along with the
 	/// collection.
 	/// </summary>
-	public class CoverageCodesCollection : object
+	public class CoverageCodesCollection
 	{
 		public CoverageCodes MinCovCodes = new CoverageCodes();
 		public CoverageCodes MinValCodes = new CoverageCodes();

@@ -24,11 +24,11 @@ namespace Syvetix.AffordableCareAct
 		{
 			int result;
 			
-			if ((object)c1 == null)
+			if (c1 == null)
 			{
 				result = 1;
 			}
-			else if ((object)c2 == null)
+			else if (c2 == null)
 			{
 				result = -1;
 			}

@@ -83,11 +83,11 @@ namespace Syvetix.AffordableCareAct
 
         public static int SortCompare(CoverageInformation c1, CoverageInformation c2)
         {
-            if ((object)c1 == null)
+            if (c1 == null)
             {
                 return 1;
             }
-            if ((object)c2 == null)
+            if (c2 == null)
             {
                 return -1;
             }

@@ -37,7 +37,7 @@ namespace Syvetix.AffordableCareAct
 				}
 				// The stored list is replaced by a sorted copy, so a list returned earlier stops
 				// tracking later adds and deletes.
-				activeCoverageInformations = activeCoverageInformations.OrderBy<CoverageInfoEx, string>(a => a.CoverageInfo.Code).ToList();
+				activeCoverageInformations = activeCoverageInformations.OrderBy(a => a.CoverageInfo.Code).ToList();
 				return activeCoverageInformations;
 			}
 		}
@@ -87,13 +87,13 @@ namespace Syvetix.AffordableCareAct
 			{
 				// First add.
 				coverageToAdd.Category = CoverageCategory.SelfOnly;
-				var coveEx = new CoverageInfoEx()
+				var covEx = new CoverageInfoEx()
 				{
 					CoverageInfo = coverageToAdd,
 					AvailableCategories = new List<CoverageCategory> { CoverageCategory.SelfOnly },
 					OriginalCategory = CoverageCategory.SelfOnly
 				};
-				activeCoverageInformations.Add(coveEx);
+				activeCoverageInformations.Add(covEx);
 				return;
 			}
 			else if(!activeCoverageInformations.Any(c => c.CoverageInfo.Code == coverageToAdd.Code) &&
@@ -103,13 +103,13 @@ namespace Syvetix.AffordableCareAct
 				coverageToAdd.Category = CoverageCategory.SelfOnly;
 				var availableCategories = new List<CoverageCategory>();
 				availableCategories.AddRange(AllCategories.ToArray());
-				var coveEx = new CoverageInfoEx()
+				var covEx = new CoverageInfoEx()
 				{
 					CoverageInfo = coverageToAdd,
 					AvailableCategories = availableCategories,
 					OriginalCategory = CoverageCategory.SelfOnly
 				};
-				activeCoverageInformations.Add(coveEx);
+				activeCoverageInformations.Add(covEx);
 				// The category was set just above, so this always runs. A second plan exists now,
 				// so the first lone employee-only plan gets all four tiers back.
 				if(coverageToAdd.Category == CoverageCategory.SelfOnly)
@@ -170,13 +170,13 @@ namespace Syvetix.AffordableCareAct
 				possibleCategories.Remove(coverageToAdd.Category);
 				var availableCategories = new List<CoverageCategory>();
 				availableCategories.AddRange(possibleCategories.ToArray());
-				var coveEx = new CoverageInfoEx()
+				var covEx = new CoverageInfoEx()
 				{
 					CoverageInfo = coverageToAdd,
 					AvailableCategories = availableCategories,
 					OriginalCategory = coverageToAdd.Category
 				};
-				activeCoverageInformations.Add(coveEx);
+				activeCoverageInformations.Add(covEx);
 			}
 			// All entries of the code, the new one included, end up sharing the same free tiers
 			// and employee-only link.

@@ -59,14 +59,14 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus.Controls
 
         public void SaveAggregateGroups()
         {
-            var allActAggregategroups = new List<DynamicsAcaAggregateGroup>();
+            var allAggregateGroups = new List<DynamicsAcaAggregateGroup>();
             foreach (var item in cbAggregateGroups.Items)
             {
                 // Every item was added from the manager's group list, so the cast yields the group
                 // objects themselves.
-                allActAggregategroups.Add(item as DynamicsAcaAggregateGroup);
+                allAggregateGroups.Add(item as DynamicsAcaAggregateGroup);
             }
-            ControlManager.saveAggregateGroups(allActAggregategroups);
+            ControlManager.saveAggregateGroups(allAggregateGroups);
         }
 
         private void ResetCheckBoxFlowPanel()
@@ -357,7 +357,7 @@ namespace Syvetix.PayrollInspector.Trackers.TrackerAcaEligibilityStatus.Controls
                             {
                                 if (reader.Read())
                                 {
-                                    AllCompanies.Find(a => a == company).EIN = reader.GetString("EPRIDNBR");
+                                    company.EIN = reader.GetString("EPRIDNBR");
                                 }
                             }
                         }
