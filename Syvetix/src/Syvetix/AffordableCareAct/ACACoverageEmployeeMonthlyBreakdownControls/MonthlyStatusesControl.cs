@@ -39,22 +39,22 @@ namespace Syvetix.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
             switch (value)
             {
                 case AcaCoverageAvailability.YesMinimumStandard:
-                    pb.Image = (Image)Properties.Resources.GreenCheck;
+                    pb.Image = Properties.Resources.GreenCheck;
                     break;
                 case AcaCoverageAvailability.YesMinimumStandardAndPremiumRateAffordabilityQualification:
-                    pb.Image = (Image)Properties.Resources.FadedGreenCheck;
+                    pb.Image = Properties.Resources.FadedGreenCheck;
                     break;
                 case AcaCoverageAvailability.No:
-                    pb.Image = (Image)Properties.Resources.RedX;
+                    pb.Image = Properties.Resources.RedX;
                     break;
                 case AcaCoverageAvailability.NoButPremiumRateAffordabilityQualification:
-                    pb.Image = (Image)Properties.Resources.FadedRedX;
+                    pb.Image = Properties.Resources.FadedRedX;
                     break;
                 case AcaCoverageAvailability.OfferedButEmployeeNotCovered:
-                    pb.Image = (Image)Properties.Resources.GreyCheck;
+                    pb.Image = Properties.Resources.GreyCheck;
                     break;
                 case AcaCoverageAvailability.OutOfScope:
-                    pb.Image = (Image)Properties.Resources.GreyCheck;
+                    pb.Image = Properties.Resources.GreyCheck;
                     break;
             }
         }
@@ -67,22 +67,22 @@ namespace Syvetix.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
             switch (status)
             {
                 case AcaCoverageAvailability.YesMinimumStandard:
-                    pbMonth1Status.Image = (Image)Properties.Resources.GreenCheck;
+                    pbMonth1Status.Image = Properties.Resources.GreenCheck;
                     break;
                 case AcaCoverageAvailability.YesMinimumStandardAndPremiumRateAffordabilityQualification:
-                    pbMonth1Status.Image = (Image)Properties.Resources.FadedGreenCheck;
+                    pbMonth1Status.Image = Properties.Resources.FadedGreenCheck;
                     break;
                 case AcaCoverageAvailability.No:
-                    pbMonth1Status.Image = (Image)Properties.Resources.RedX;
+                    pbMonth1Status.Image = Properties.Resources.RedX;
                     break;
                 case AcaCoverageAvailability.NoButPremiumRateAffordabilityQualification:
-                    pbMonth1Status.Image = (Image)Properties.Resources.FadedRedX;
+                    pbMonth1Status.Image = Properties.Resources.FadedRedX;
                     break;
                 case AcaCoverageAvailability.OfferedButEmployeeNotCovered:
-                    pbMonth1Status.Image = (Image)Properties.Resources.GreyCheck;
+                    pbMonth1Status.Image = Properties.Resources.GreyCheck;
                     break;
                 case AcaCoverageAvailability.OutOfScope:
-                    pbMonth1Status.Image = (Image)Properties.Resources.GreyCheck;
+                    pbMonth1Status.Image = Properties.Resources.GreyCheck;
                     break;
             }
         }
@@ -92,22 +92,22 @@ namespace Syvetix.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
             switch (status)
             {
                 case AcaCoverageAvailability.YesMinimumStandard:
-                    pbMonth2Status.Image = (Image)Properties.Resources.GreenCheck;
+                    pbMonth2Status.Image = Properties.Resources.GreenCheck;
                     break;
                 case AcaCoverageAvailability.YesMinimumStandardAndPremiumRateAffordabilityQualification:
-                    pbMonth2Status.Image = (Image)Properties.Resources.FadedGreenCheck;
+                    pbMonth2Status.Image = Properties.Resources.FadedGreenCheck;
                     break;
                 case AcaCoverageAvailability.No:
-                    pbMonth2Status.Image = (Image)Properties.Resources.RedX;
+                    pbMonth2Status.Image = Properties.Resources.RedX;
                     break;
                 case AcaCoverageAvailability.NoButPremiumRateAffordabilityQualification:
-                    pbMonth2Status.Image = (Image)Properties.Resources.FadedRedX;
+                    pbMonth2Status.Image = Properties.Resources.FadedRedX;
                     break;
                 case AcaCoverageAvailability.OfferedButEmployeeNotCovered:
-                    pbMonth2Status.Image = (Image)Properties.Resources.GreyCheck;
+                    pbMonth2Status.Image = Properties.Resources.GreyCheck;
                     break;
                 case AcaCoverageAvailability.OutOfScope:
-                    pbMonth2Status.Image = (Image)Properties.Resources.GreyCheck;
+                    pbMonth2Status.Image = Properties.Resources.GreyCheck;
                     break;
             }
         }
@@ -117,20 +117,20 @@ namespace Syvetix.AffordableCareAct.ACACoverageEmployeeMonthlyBreakdownControls
             switch (status)
             {
                 case AcaCoverageAvailability.YesMinimumStandard:
-                    pbMonth3Status.Image = (Image)Properties.Resources.GreenCheck;
+                    pbMonth3Status.Image = Properties.Resources.GreenCheck;
                     break;
                 case AcaCoverageAvailability.YesMinimumStandardAndPremiumRateAffordabilityQualification:
-                    pbMonth3Status.Image = (Image)Properties.Resources.FadedGreenCheck;
+                    pbMonth3Status.Image = Properties.Resources.FadedGreenCheck;
                     break;
                 case AcaCoverageAvailability.No:
-                    pbMonth3Status.Image = (Image)Properties.Resources.RedX;
+                    pbMonth3Status.Image = Properties.Resources.RedX;
                     break;
                 case AcaCoverageAvailability.NoButPremiumRateAffordabilityQualification:
-                    pbMonth3Status.Image = (Image)Properties.Resources.FadedRedX;
+                    pbMonth3Status.Image = Properties.Resources.FadedRedX;
                     break;
                 case AcaCoverageAvailability.OfferedButEmployeeNotCovered:
                 case AcaCoverageAvailability.OutOfScope:
-                    pbMonth3Status.Image = (Image)Properties.Resources.GreyCheck;
+                    pbMonth3Status.Image = Properties.Resources.GreyCheck;
                     break;
             }
         }
