@@ -452,68 +452,63 @@ namespace Syvetix.AffordableCareAct {
 
 		public static CoverageCodesCollection GetCoverageCodesInfo( SqlConnection con ) {
 
-			CoverageCodesCollection temp = new CoverageCodesCollection();
+			CoverageCodesCollection codes = new CoverageCodesCollection();
 
 			using( SqlCommand sqlCommand = new SqlCommand( @"select * from GS_AcaEligibilitySettings  where [Name] like 'MinCov%' or [Name] like 'MinVal%'", con ) ) {
 				
-				try {
-					using( GSSqlDataReader sqlReader = (GSSqlDataReader)sqlCommand.ExecuteReader() ) {
-						while( sqlReader.Read() ) {
-							// A row that fails to read or parse is skipped. A failure of the query
-							// itself is passed to the caller.
-							try {
-								string paramsIn = sqlReader.GetString( "Name" ).Trim();
-								// Both prefixes, "MinCov" and "MinVal", are 6 characters long. For
-								// example, "MinValMinimumEssentialFamily" splits into "MinVal" and
-								// "MinimumEssentialFamily".
-								string paramsMinType = paramsIn.Substring( 0, 6 );
-								string paramsType = paramsIn.Substring( 6 );
-								string paramsValue = sqlReader.GetString( "Value" ).Trim();
+				using( GSSqlDataReader sqlReader = (GSSqlDataReader)sqlCommand.ExecuteReader() ) {
+					while( sqlReader.Read() ) {
+						// A row that fails to read or parse is skipped. A failure of the query
+						// itself is passed to the caller.
+						try {
+							string paramsIn = sqlReader.GetString( "Name" ).Trim();
+							// Both prefixes, "MinCov" and "MinVal", are 6 characters long. For
+							// example, "MinValMinimumEssentialFamily" splits into "MinVal" and
+							// "MinimumEssentialFamily".
+							string paramsMinType = paramsIn.Substring( 0, 6 );
+							string paramsType = paramsIn.Substring( 6 );
+							string paramsValue = sqlReader.GetString( "Value" ).Trim();
 
-								CoverageCategory coverageType;
-								// Names whose remainder is not a CoverageCategory name are
-								// ignored.
-								if( Enum.TryParse<CoverageCategory>( paramsType, out coverageType ) ) {
-									if( paramsIn.Substring( 0, 6 ) == "MinCov" ) {
-										if( coverageType == CoverageCategory.MinimumEssential ) {
-											temp.MinCovCodes.EmployeeOnlyCodes.Add( paramsValue );
-										}
-										else if( coverageType == CoverageCategory.MinimumEssentialFamily ) {
-											temp.MinCovCodes.EmployeeFamilyCodes.Add( paramsValue );
-										}
-										else if( coverageType == CoverageCategory.MinimumEssentialSpouse ) {
-											temp.MinCovCodes.EmployeeSpouseCodes.Add( paramsValue );
-										}
-										else if( coverageType == CoverageCategory.MinimumEssentialChildren ) {
-											temp.MinCovCodes.EmployeeChildrenCodes.Add( paramsValue );
-										}
+							CoverageCategory coverageType;
+							// Names whose remainder is not a CoverageCategory name are
+							// ignored.
+							if( Enum.TryParse<CoverageCategory>( paramsType, out coverageType ) ) {
+								if( paramsIn.Substring( 0, 6 ) == "MinCov" ) {
+									if( coverageType == CoverageCategory.MinimumEssential ) {
+										codes.MinCovCodes.EmployeeOnlyCodes.Add( paramsValue );
 									}
-									else if( paramsIn.Substring( 0, 6 ) == "MinVal" ) {
-										if( coverageType == CoverageCategory.MinimumEssential ) {
-											temp.MinValCodes.EmployeeOnlyCodes.Add( paramsValue );
-										}
-										else if( coverageType == CoverageCategory.MinimumEssentialFamily ) {
-											temp.MinValCodes.EmployeeFamilyCodes.Add( paramsValue );
-										}
-										else if( coverageType == CoverageCategory.MinimumEssentialSpouse ) {
-											temp.MinValCodes.EmployeeSpouseCodes.Add( paramsValue );
-										}
-										else if( coverageType == CoverageCategory.MinimumEssentialChildren ) {
-											temp.MinValCodes.EmployeeChildrenCodes.Add( paramsValue );
-										}
+									else if( coverageType == CoverageCategory.MinimumEssentialFamily ) {
+										codes.MinCovCodes.EmployeeFamilyCodes.Add( paramsValue );
+									}
+									else if( coverageType == CoverageCategory.MinimumEssentialSpouse ) {
+										codes.MinCovCodes.EmployeeSpouseCodes.Add( paramsValue );
+									}
+									else if( coverageType == CoverageCategory.MinimumEssentialChildren ) {
+										codes.MinCovCodes.EmployeeChildrenCodes.Add( paramsValue );
+									}
+								}
+								else if( paramsIn.Substring( 0, 6 ) == "MinVal" ) {
+									if( coverageType == CoverageCategory.MinimumEssential ) {
+										codes.MinValCodes.EmployeeOnlyCodes.Add( paramsValue );
+									}
+									else if( coverageType == CoverageCategory.MinimumEssentialFamily ) {
+										codes.MinValCodes.EmployeeFamilyCodes.Add( paramsValue );
+									}
+									else if( coverageType == CoverageCategory.MinimumEssentialSpouse ) {
+										codes.MinValCodes.EmployeeSpouseCodes.Add( paramsValue );
+									}
+									else if( coverageType == CoverageCategory.MinimumEssentialChildren ) {
+										codes.MinValCodes.EmployeeChildrenCodes.Add( paramsValue );
 									}
 								}
 							}
-							catch( Exception ex ) {
-							}
+						}
+						catch( Exception ex ) {
 						}
 					}
 				}
-				catch( Exception ex ) {
-					throw;
-				}
 			}
-			return temp;
+			return codes;
 		}
 
 		#region Events
